@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+
+namespace NORLANIA
+{
+    class Logger
+    {
+        StreamWriter log;
+        int Counter = 0;
+
+        /// <summary>
+        /// Custom logger for CalroLio software, allows writing logs quasi-asynchronously
+        /// </summary>
+        /// <param name="fileName">the path and file and file extensionn for the log file</param>
+        public Logger(string fileName)
+        {
+            log = new StreamWriter(fileName, true);
+        }
+
+        /// <summary>
+        /// Write a line to the file
+        /// </summary>
+        /// <param name="line">The text you want to log</param>
+        public void WriteLine(string line)
+        {
+            string time = "" + System.DateTime.Now.Year + " ";
+            int hour;
+            time += System.DateTime.Now.Month + "/" + System.DateTime.Now.Day + " ";
+            hour = System.DateTime.Now.Hour;
+            if (hour > 12)
+                time += (hour - 12) + ":" + System.DateTime.Now.Minute + ":" + System.DateTime.Now.Second.ToString("0#") + " PM ";
+            else
+                time += (hour) + ":" + System.DateTime.Now.Minute + ":" + System.DateTime.Now.Second.ToString("0#") + " AM ";
+            line = time + line;
+            log.WriteLine(line);
+            Counter++;
+            if (Counter % 5 == 0)
+                log.Flush();
+        }
+
+        public void Close()
+        {
+            log.Flush();
+            log.Close();
+        }
+    }
+}
