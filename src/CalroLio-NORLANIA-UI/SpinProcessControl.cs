@@ -87,7 +87,7 @@ namespace NORLANIA
 
         private void UpdateConfiguration(Object sender, ConfigEventArgs e)
         {
-            ConfigType E_type = e.ConfigType;
+            ConfigurationType E_type = e.ConfigType;
             UpdateConfig();
         }
 
@@ -317,13 +317,13 @@ namespace NORLANIA
                 CurrentPath = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, new SelectorForm.ButtonPressed(Main.ButtonBeep));
                 if (CurrentPath != null)
                 {
-                    CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + "\\";
+                    CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + System.IO.Path.DirectorySeparatorChar;
                     SpinRecipe = SpinRecipeManager.LoadSpinRecipe(CurrentPath, RecipeSelector.SelectedName);
                     LoadedRecipeName = RecipeSelector.SelectedName;
                     if (CurrentFolder == Globals.SpinRecipeFolder)
                         lblRecipeName.Text = RecipeSelector.SelectedName;
                     else
-                        lblRecipeName.Text = CurrentFolder.Split('\\')[3] + "\\" + RecipeSelector.SelectedName;
+                        lblRecipeName.Text = CurrentFolder.Split(System.IO.Path.DirectorySeparatorChar)[3] + System.IO.Path.DirectorySeparatorChar + RecipeSelector.SelectedName;
                 }
             }
             catch { }

@@ -4,7 +4,7 @@ namespace NORLANIA
 {
     public static class XMLSettingsCalroLio
     {
-        static XMLSettings Settings = new XMLSettings(@"c:\program files\DalriZo\CalroLio.xml");
+        static XMLSettings Settings = new XMLSettings(Globals.HostPath(@"c:\program files\DalriZo\CalroLio.xml"));
 
         public static String PinsP0
         {

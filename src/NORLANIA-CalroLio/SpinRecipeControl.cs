@@ -304,12 +304,12 @@ namespace NORLANIA
                 CurrentPath = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, Main.ButtonBeep);
                 if (CurrentPath != null)
                 {
-                    this.CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + "\\";
+                    this.CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + System.IO.Path.DirectorySeparatorChar;
                     this.StepEditor.LoadRecipe(CurrentPath);
                     if(CurrentFolder == Globals.SpinRecipeFolder)
                         this.lblRecipeName.Text = RecipeSelector.SelectedName;
                     else
-                        this.lblRecipeName.Text = CurrentFolder.Split(new char[] { '\\' })[3] + "\\" + RecipeSelector.SelectedName;
+                        this.lblRecipeName.Text = CurrentFolder.Split(new char[] { System.IO.Path.DirectorySeparatorChar })[3] + System.IO.Path.DirectorySeparatorChar + RecipeSelector.SelectedName;
 
                 }
            }
@@ -354,7 +354,7 @@ namespace NORLANIA
                 }
                 else
                 {
-                    StepEditor.WriteRecipe(Globals.SpinRecipeFolder + "\\" + CurrentName + ".csv");
+                    StepEditor.WriteRecipe(Globals.SpinRecipeFolder + System.IO.Path.DirectorySeparatorChar + CurrentName + ".csv");
                 }
 
             }

@@ -39,7 +39,7 @@ namespace NORLANIA
 
         private void UpdateConfiguration(object sender, ConfigEventArgs e)
         {
-            ConfigType type = e.ConfigType;
+            ConfigurationType type = e.ConfigType;
 
             UpdateGroupBoxes();
         }
@@ -114,25 +114,25 @@ namespace NORLANIA
                             int Source = 0;
                             switch (EmptyName)
                             {
-                                case "Source1":
+                                case "Sensor1":
                                     Source = 1;
                                     break;
-                                case "Source2":
+                                case "Sensor2":
                                     Source = 2;
                                     break;
-                                case "Source3":
+                                case "Sensor3":
                                     Source = 3;
                                     break;
-                                case "Source4":
+                                case "Sensor4":
                                     Source = 4;
                                     break;
-                                case "Source5":
+                                case "Sensor5":
                                     Source = 5;
                                     break;
-                                case "Source6":
+                                case "Sensor6":
                                     Source = 6;
                                     break;
-                                case "Source7":
+                                case "Sensor7":
                                     Source = 7;
                                     break;
                             }

@@ -288,6 +288,7 @@ namespace NORLANIA
 			this.btnSetPIDDefaults.Size = new System.Drawing.Size(211, 36);
 			this.btnSetPIDDefaults.TabIndex = 59;
 			this.btnSetPIDDefaults.Text = "Set PID Defaults";
+			this.btnSetPIDDefaults.Click += new System.EventHandler(this.btnSetPIDDefaults_Click);
 			this.btnSetPIDDefaults.UseVisualStyleBackColor = true;
 			// 
 			// label2

@@ -12,7 +12,7 @@ namespace NORLANIA
       /// <summary>
       /// Max number of steps the stepper motor has to make to move exhaust between the minimum and maximum.
       /// </summary>
-      private const int EXHAUST_STEPS_PER_REV = 940;
+      protected const int EXHAUST_STEPS_PER_REV = 940;
 
       /// <summary>
       /// Maximum time to wait for processing a command, default 5 secs (50 * 100).
@@ -33,10 +33,12 @@ namespace NORLANIA
       //Events and Delegates
       public EventHandler PercentChanged;
 
-      private ushort _ExhaustPercent;
+      protected ushort _ExhaustPercent;
 
 
-      private ushort ID;
+      protected ushort ID;
+
+      private Queue<string> Messages;
 
       public eLiftPinHW(SerialPort port, CommMutex portMutex, UInt16 id, bool transmitOnly, string[] programs, Queue<string> messagePump)
       {
@@ -45,6 +47,7 @@ namespace NORLANIA
          this.ExhaustComm = port;
          this.SerialMutex = portMutex;
          this.TransmitOnly = transmitOnly;
+         this.Messages = messagePump;
 
          //Start homing thread (this will take a while to complete for the exhaust).
          Thread t = new Thread(() =>
@@ -59,7 +62,7 @@ namespace NORLANIA
       {
       }
 
-      public bool Home()
+      public virtual bool Home()
       {
          RunProgram(0);
          return true;
@@ -120,9 +123,9 @@ namespace NORLANIA
             }
 
          }
-         catch
+         catch (Exception ex)
          {
-
+            CreateError("ComSendRec", ex.Message, "ConnectionFailed");
             this.SerialMutex.ReleaseMutex();
 
 
@@ -165,9 +168,9 @@ namespace NORLANIA
             }
 
          }
-         catch
+         catch (Exception ex)
          {
-
+            CreateError("ComSendRec", ex.Message, "ConnectionFailed");
             this.SerialMutex.ReleaseMutex();
 
           
@@ -283,6 +286,7 @@ namespace NORLANIA
 
       private void CreateError(string callingFunction, string logMessage, string error)
       {
+         this.Messages.Enqueue(ExhaustComm.PortName + " " + callingFunction + ": " + logMessage + "\t" + error);
       }
    }
 }

@@ -380,10 +380,10 @@ namespace NORLANIA
             foreach (SerialPort port in Ports)
             {
                 comPort = port;
+                PortMutexes.Add(new Mutex());
                 try
                 {
                     comPort.Open();
-                    PortMutexes.Add(new Mutex());
                 }
                 catch
                 {

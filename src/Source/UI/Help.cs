@@ -15,7 +15,7 @@ namespace NORLANIA
     {
         //Main Form stuff
         MainForm Main;
-        String HelpFilePath = @"c:\cee\help";
+        String HelpFilePath = Globals.HostPath(@"c:\cee\help");
         String[] HTMLHelpFiles;
         Int32 NumberOfHelpFiles;
         Int32 HelpFileIndex;
@@ -78,7 +78,7 @@ namespace NORLANIA
             this.webBrowserHelp.ScriptErrorsSuppressed = true;
             this.webBrowserHelp.Size = new Size(640, 397);
             this.webBrowserHelp.TabIndex = 1;
-            this.webBrowserHelp.Url = new Uri("file:///C:/cee/Help/Help.html", UriKind.Absolute);
+            this.webBrowserHelp.Url = new Uri(Globals.HostPath("file:///C:/cee/Help/Help.html"), UriKind.Absolute);
             this.webBrowserHelp.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(this.webBrowserHelp_DocumentCompleted);
             // 
             // pnlNext

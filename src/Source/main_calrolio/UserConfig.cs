@@ -333,7 +333,7 @@ namespace NORLANIA
 
         private void UpdateUserLevel(object sender, MainForm.UserLevelEventArgs e)
         {
-            if(e.Level >= UserLevel.SuperUser)
+            if((UserLevel)e.Level >= UserLevel.SuperUser)
                 btnFactoryConfig.Visible = true;
             else
                 btnFactoryConfig.Visible = false;

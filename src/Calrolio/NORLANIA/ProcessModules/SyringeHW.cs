@@ -5,8 +5,6 @@ using System.Threading;
 
 namespace NORLANIA
 {
-    enum PumpStatus { Idle, Infusing, Withdrawing, Communicating, Error };
-
     class SyringeHW 
     {
         private SerialPort SyringePort = null;
@@ -28,11 +26,11 @@ namespace NORLANIA
             Programming = false;
             // Use the given serial port
             SyringePort = port;
-            if (!Directory.Exists(@"c:\temp\"))
+            if (!Directory.Exists(Globals.HostPath(@"c:\temp\")))
             {
-                Directory.CreateDirectory(@"c:\temp\");
+                Directory.CreateDirectory(Globals.HostPath(@"c:\temp\"));
             }
-            myLog = new Logger(@"c:\temp\syringelogger.txt");
+            myLog = new Logger(Globals.HostPath(@"c:\temp\syringelogger.txt"));
             // Set the default communication mode
             this.WriteAndRead("TRGFT\r\n");
             this.WriteAndRead("AL0\r\n");

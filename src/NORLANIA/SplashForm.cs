@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace NORLANIA
+{
+    public partial class SplashForm : Form
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace NORLANIA.Tests
+{
+    public class LockTests
+    {
+        [Fact]
+        public void StartStaysLockedWhereTheDriveCannotBeRead()
+        {
+            Assert.False(new HardDriveLock().IsProgramUnlocked());
+        }
+    }
+}
