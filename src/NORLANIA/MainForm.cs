@@ -93,7 +93,7 @@ namespace NORLANIA
                 nav.Click += delegate { ButtonBeep(); SetScreen(target); };
                 pnlNavigation.Controls.Add(nav);
             }
-            btnLogin = new Button { Location = new Point(532, 2), Size = new Size(106, 46), BackColor = SystemColors.Control };
+            btnLogin = new Button { Name = "btnLogin", Location = new Point(532, 2), Size = new Size(106, 46), BackColor = SystemColors.Control };
             btnLogin.Click += btnLogin_Click;
             pnlNavigation.Controls.Add(btnLogin);
             Controls.Add(pnlNavigation);
