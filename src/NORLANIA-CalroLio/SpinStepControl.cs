@@ -32,14 +32,16 @@ namespace NORLANIA
                 RowHeadersVisible = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect,
                 MultiSelect = false,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
                 Font = new Font("Microsoft Sans Serif", 12F)
             };
             string[] headers = { "Step", "Speed (rpm)", "Ramp (rpm/s)", "Time (s)", "Dispense", "Exhaust (%)", "Osc. (s)" };
-            foreach (string header in headers)
-                dgvSteps.Columns.Add(header.Replace(" ", ""), header);
-            foreach (DataGridViewColumn column in dgvSteps.Columns)
-                column.SortMode = DataGridViewColumnSortMode.NotSortable;
+            int[] widths = { 45, 85, 90, 70, 80, 80, 65 };
+            for (int i = 0; i < headers.Length; i++)
+            {
+                dgvSteps.Columns.Add(headers[i].Replace(" ", ""), headers[i]);
+                dgvSteps.Columns[i].Width = widths[i];
+                dgvSteps.Columns[i].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
             dgvSteps.CellClick += dgvSteps_CellClick;
             Controls.Add(dgvSteps);
             ClearRecipe();

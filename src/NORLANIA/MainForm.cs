@@ -148,8 +148,10 @@ namespace NORLANIA
             Shown += delegate { InitDone.Release(); };
         }
 
-        private void AddScreen(Screen screen, Control control)
+        private void AddScreen(Screen screen, UserControl control)
         {
+            // Each screen fills the screen area, whatever font stands in for the tool's (Mono scales the screens by its font)
+            control.Scale(new SizeF((float)pnlScreen.Width / control.Width, (float)pnlScreen.Height / control.Height));
             control.Location = new Point(0, 0);
             control.Visible = false;
             Screens[screen] = control;

@@ -28,16 +28,16 @@ namespace NORLANIA
             ControlBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = new Size(256, 410);
+            ClientSize = new Size(296, 385);
             Text = "Enter a Number";
 
-            tbxNumber = new TextBox { Location = new Point(8, 8), Width = 240, ReadOnly = true, TextAlign = HorizontalAlignment.Right };
-            lblLimits = new Label { Location = new Point(8, 45), Size = new Size(240, 25) };
+            tbxNumber = new TextBox { Location = new Point(8, 8), Width = 280, ReadOnly = true, TextAlign = HorizontalAlignment.Right };
+            lblLimits = new Label { Location = new Point(8, 44), Size = new Size(280, 30) };
             Controls.Add(tbxNumber);
             Controls.Add(lblLimits);
             for (int i = 0; i < keys.Length; i++)
             {
-                Button key = new Button { Text = keys[i], Location = new Point(8 + (i % 3) * 82, 75 + (i / 3) * 66), Size = new Size(76, 60) };
+                Button key = new Button { Text = keys[i], Location = new Point(8 + (i % 3) * 96, 78 + (i / 3) * 61), Size = new Size(88, 56) };
                 key.Click += Key_Click;
                 Controls.Add(key);
             }
