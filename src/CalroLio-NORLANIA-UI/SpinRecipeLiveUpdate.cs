@@ -20,7 +20,7 @@ namespace NORLANIA
         {
             Main = main;
             UpdateCaller = caller;
-            Size = new Size(640, 405);
+            Dock = DockStyle.Fill;
             BackColor = Color.FromArgb(172, 225, 255);
             Font = new Font("Microsoft Sans Serif", 15.75F);
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -153,41 +154,47 @@ namespace NORLANIA
         internal void EditCell(int row, int column)
         {
             DataGridViewCell cell = dgvSteps[column, row];
-            EditBox.Text = "";
+            int min = 0, max;
             switch (column)
             {
                 case SPEED:
-                    if (Main.NumPad.SetLinkAndShow(EditBox, 0, XMLSettingsCalroLio.MaxSpeed, Main.ButtonBeep))
-                        cell.Value = EditBox.Text;
+                    max = XMLSettingsCalroLio.MaxSpeed;
                     break;
                 case RAMP:
-                    if (Main.NumPad.SetLinkAndShow(EditBox, EntryLimits.Min_Accel, EntryLimits.Max_Accel, Main.ButtonBeep))
-                        cell.Value = EditBox.Text;
+                    min = EntryLimits.Min_Accel;
+                    max = EntryLimits.Max_Accel;
                     break;
                 case TIME:
                 case OSCILLATION:
                     Main.NumPad.EnableFloat(1);
-                    if (Main.NumPad.SetLinkAndShow(EditBox, EntryLimits.Min_ProcessTime, EntryLimits.Max_ProcessTime, Main.ButtonBeep))
-                        cell.Value = EditBox.Text;
+                    min = EntryLimits.Min_ProcessTime;
+                    max = EntryLimits.Max_ProcessTime;
                     break;
                 case EXHAUST:
-                    if (Main.NumPad.SetLinkAndShow(EditBox, EntryLimits.Min_ExhaustPos, EntryLimits.Max_ExhaustPos, Main.ButtonBeep))
-                        cell.Value = EditBox.Text;
+                    min = EntryLimits.Min_ExhaustPos;
+                    max = EntryLimits.Max_ExhaustPos;
                     break;
                 case DISPENSE:
-                    if (Main.NumPad.SetLinkAndShow(EditBox, 0, XMLSettingsCalroLio.NumDisp, Main.ButtonBeep))
-                    {
-                        string number = EditBox.Text;
-                        System.Collections.Generic.List<string> nozzles = new System.Collections.Generic.List<string>(Convert.ToString(cell.Value).Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries));
-                        if (number == "0")
-                            nozzles.Clear();
-                        else if (!nozzles.Remove(number))
-                            nozzles.Add(number);
-                        nozzles.Sort((a, b) => Convert.ToInt32(a).CompareTo(Convert.ToInt32(b)));
-                        cell.Value = string.Join(", ", nozzles);
-                    }
+                    max = XMLSettingsCalroLio.NumDisp;
                     break;
+                default:
+                    return;
             }
+            EditBox.Text = "";
+            if (!Main.NumPad.SetLinkAndShow(EditBox, min, max, Main.ButtonBeep))
+                return;
+            if (column != DISPENSE)
+            {
+                cell.Value = EditBox.Text;
+                return;
+            }
+            List<string> nozzles = new List<string>(Convert.ToString(cell.Value).Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            if (EditBox.Text == "0")
+                nozzles.Clear();
+            else if (!nozzles.Remove(EditBox.Text))
+                nozzles.Add(EditBox.Text);
+            nozzles.Sort((a, b) => Convert.ToInt32(a).CompareTo(Convert.ToInt32(b)));
+            cell.Value = string.Join(", ", nozzles);
         }
 
         private void ShowColumns()
