@@ -80,9 +80,14 @@ namespace NORLANIA.Tests
 
         public const int CHUCK_VAC_IN = 0, LID_CLOSED_IN = 2;
 
+        /// <summary>
+        /// The IO stand-in's outputs of board 0, read whole (the board rewrites its file on each change)
+        /// </summary>
         public static string Outputs()
         {
-            return File.ReadAllText("DIO0_out.txt").Trim();
+            string line = "";
+            WaitFor(() => (line = File.ReadAllText("DIO0_out.txt").Trim()).Length == 16);
+            return line;
         }
 
         public void Dispose()
