@@ -42,6 +42,12 @@ namespace NORLANIA.Tests
             Assert.Equal('0', App.Outputs()[2]);
             App.Ui(() => App.Find<Button>(diag, "btnChuckVacOff").PerformClick());
             Assert.Equal('1', App.Outputs()[2]);
+
+            // The lid latches with its output cleared
+            App.Main.Hardware.LidLatchOn();
+            Assert.Equal('0', App.Outputs()[10]);
+            App.Main.Hardware.LidLatchOff();
+            Assert.Equal('1', App.Outputs()[10]);
         }
 
         [Fact]
