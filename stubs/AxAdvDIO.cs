@@ -30,17 +30,21 @@ namespace AxAdvDIOLib
             }
         }
 
-        public bool ReadDiChannel(int channel)
+        public bool[] ReadDiChannels()
         {
+            string line;
             try
             {
-                string line = File.ReadAllText(InputFile).Trim();
-                return line.Length <= channel || line[channel] != '0';
+                line = File.ReadAllText(InputFile).Trim();
             }
             catch (IOException)
             {
-                return true;
+                line = "";
             }
+            bool[] inputs = new bool[16];
+            for (int i = 0; i < inputs.Length; i++)
+                inputs[i] = line.Length <= i || line[i] != '0';
+            return inputs;
         }
     }
 }

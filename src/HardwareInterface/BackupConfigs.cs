@@ -13,9 +13,9 @@ namespace NORLANIA
     {
         const string DATE_FORMAT = "yyyyMMdd_HHmmss";
 
-        static string BackupFolder = Globals.HostPath(@"c:\program files\DalriZo\Backup\");
+        static string BackupFolder = Path.Combine(Path.GetDirectoryName(XMLSettingsCalroLio.SettingsFile), "Backup");
 
-        static string[] ConfigFiles = { Globals.HostPath(@"c:\program files\DalriZo\CalroLio.xml"), UserSettings.SettingsFile };
+        static string[] ConfigFiles = { XMLSettingsCalroLio.SettingsFile, UserSettings.SettingsFile };
 
         public static void BackupConfigFiles()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace NORLANIA
 {
@@ -7,7 +8,7 @@ namespace NORLANIA
     /// </summary>
     class UserSettings
     {
-        internal static string SettingsFile = Globals.HostPath(@"c:\program files\DalriZo\UserSettings.xml");
+        internal static string SettingsFile = Path.Combine(Path.GetDirectoryName(XMLSettingsCalroLio.SettingsFile), "UserSettings.xml");
 
         XMLSettings Settings = new XMLSettings(SettingsFile);
 

@@ -4,7 +4,9 @@ namespace NORLANIA
 {
     public static class XMLSettingsCalroLio
     {
-        static XMLSettings Settings = new XMLSettings(Globals.HostPath(@"c:\program files\DalriZo\CalroLio.xml"));
+        internal static string SettingsFile = Globals.HostPath(@"c:\program files\DalriZo\CalroLio.xml");
+
+        static XMLSettings Settings = new XMLSettings(SettingsFile);
 
         public static String PinsP0
         {

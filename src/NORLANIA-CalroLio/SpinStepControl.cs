@@ -126,8 +126,7 @@ namespace NORLANIA
                 step.Time = Tenths(row.Cells[TIME].Value);
                 step.Exhaust = Convert.ToUInt32(row.Cells[EXHAUST].Value);
                 step.OscilationTime = Tenths(row.Cells[OSCILLATION].Value);
-                string[] nozzles = Convert.ToString(row.Cells[DISPENSE].Value).Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                step.Nozzle = Array.ConvertAll(nozzles, n => Convert.ToInt32(n));
+                step.Nozzle = Array.ConvertAll(Dispenses(row.Cells[DISPENSE].Value), n => Convert.ToInt32(n));
                 recipe.AddStep(step);
             }
             return recipe;
@@ -188,7 +187,7 @@ namespace NORLANIA
                 cell.Value = EditBox.Text;
                 return;
             }
-            List<string> nozzles = new List<string>(Convert.ToString(cell.Value).Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries));
+            List<string> nozzles = new List<string>(Dispenses(cell.Value));
             if (EditBox.Text == "0")
                 nozzles.Clear();
             else if (!nozzles.Remove(EditBox.Text))
@@ -208,6 +207,14 @@ namespace NORLANIA
         {
             for (int i = 0; i < dgvSteps.Rows.Count; i++)
                 dgvSteps[STEP, i].Value = (i + 1).ToString();
+        }
+
+        /// <summary>
+        /// The dispense numbers of a cell ("1, 3")
+        /// </summary>
+        private static string[] Dispenses(object cellValue)
+        {
+            return Convert.ToString(cellValue).Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
         private static string Seconds(int tenths)

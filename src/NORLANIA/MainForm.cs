@@ -244,13 +244,7 @@ namespace NORLANIA
         {
             if (HardwareInitialized != null)
                 HardwareInitialized(this, EventArgs.Empty);
-            if (InvokeRequired)
-            {
-                Invoke(new Action(() => { pnlNavigation.Enabled = true; pnlScreen.Enabled = true; }));
-                return;
-            }
-            pnlNavigation.Enabled = true;
-            pnlScreen.Enabled = true;
+            Invoke(new Action(() => { pnlNavigation.Enabled = true; pnlScreen.Enabled = true; }));
         }
 
         /// <summary>

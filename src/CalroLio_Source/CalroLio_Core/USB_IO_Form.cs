@@ -29,10 +29,7 @@ namespace NORLANIA
         /// </summary>
         public bool[] ReadBits()
         {
-            bool[] bits = new bool[16];
-            for (int i = 0; i < bits.Length; i++)
-                bits[i] = Board.ReadDiChannel(i);
-            return bits;
+            return Board.ReadDiChannels();
         }
     }
 }
