@@ -13,9 +13,14 @@ namespace NORLANIA.Tests
     public class App : IDisposable
     {
         internal MainForm Main;
+        private static readonly string[] SettingsFiles = { XMLSettingsCalroLio.SettingsFile, UserSettings.SettingsFile };
+        private readonly string[] MachineSettings = SettingsFiles.Select(File.ReadAllText).ToArray();
 
         public App()
         {
+            // The tests run on the shipped settings (src/Data, copied beside the tests); Dispose puts the machine's back
+            foreach (string file in SettingsFiles)
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(file)), file, true);
             SetInputs();
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
@@ -96,6 +101,8 @@ namespace NORLANIA.Tests
             Main.SpinProcess.TerminateThreads();
             Ui(() => Main.Close());
             File.Delete("DIO0_in.txt");
+            for (int i = 0; i < SettingsFiles.Length; i++)
+                File.WriteAllText(SettingsFiles[i], MachineSettings[i]);
         }
     }
 

@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -117,6 +119,24 @@ namespace NORLANIA.Tests
                 App.Main.BroadcastConfigChange(ConfigurationType.User);
             }
             Assert.Equal(UserLevel.DalriZo, App.Main.CurrentUser);
+        }
+
+        [Fact]
+        public void AConfigBroadcastFromAnotherThreadReachesTheScreensOnTheWindowsThread()
+        {
+            int windowThread = App.Ui(() => Thread.CurrentThread.ManagedThreadId), screenThread = 0;
+            EventHandler<ConfigEventArgs> screen = delegate { screenThread = Thread.CurrentThread.ManagedThreadId; };
+            App.Main.ConfigChanged += screen;
+            Thread startUp = new Thread(() => App.Main.BroadcastConfigChange(ConfigurationType.User));
+            startUp.Start();
+            bool ended = startUp.Join(60000);
+            App.Main.ConfigChanged -= screen;
+            Assert.True(ended);
+            Assert.Equal(windowThread, screenThread);
+
+            // The window answers afterwards
+            Assert.True(App.Main.BeginInvoke(new MethodInvoker(() => App.Main.SetScreen(MainForm.Screen.Config))).AsyncWaitHandle.WaitOne(60000));
+            Assert.Equal(MainForm.Screen.Config, App.Main.ShownScreen);
         }
 
         private void Login(Button login, string password)

@@ -120,6 +120,32 @@ namespace NORLANIA.Tests
             Assert.Equal("0000", Dispenses());
         }
 
+        [Fact]
+        public void TheRunScreenTakesMoreDispensesThanSavedSensorEntries()
+        {
+            ushort kept = XMLSettingsCalroLio.NumDisp;
+            SpinProcessControl screen = App.Main.SpinProcess;
+            try
+            {
+                XMLSettingsCalroLio.NumDisp = 5;
+                App.Main.BroadcastConfigChange(ConfigurationType.FactoryConfig);
+                Assert.Equal(4, App.Main.UserSettings.DispenseEmpty.Split(',').Length);
+                App.Ui(() => App.Main.SetScreen(MainForm.Screen.SpinProcess));
+                Label fifth = App.Find<Label>(screen, "lblDispense5");
+                Assert.True(App.Ui(() => fifth.Visible && fifth.Text == "Disp 5"));
+
+                // Without a loaded recipe, Start asks for one
+                App.Ui(() => App.Find<Button>(screen, "btnSpin").PerformClick());
+                App.WaitFor(() => App.Ui(() => App.Main.CurrentMessage.Visible && App.Main.CurrentMessage.Text.Contains("Please Load a Recipe")));
+            }
+            finally
+            {
+                XMLSettingsCalroLio.NumDisp = kept;
+                App.Main.BroadcastConfigChange(ConfigurationType.FactoryConfig);
+                App.Ui(() => App.Main.CurrentMessage.Visible = false);
+            }
+        }
+
         private string Dispenses()
         {
             return string.Concat(Enumerable.Range(0, 4).Select(i => App.Main.Hardware.IsDispenseOn((ushort)i) ? "1" : "0"));

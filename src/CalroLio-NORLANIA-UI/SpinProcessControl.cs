@@ -783,7 +783,7 @@ namespace NORLANIA
             String[] temp = Main.UserSettings.DispenseEmpty.Split(',');
             for (i = 0; i < param.NumberOfDispenses; i++)
             {
-                switch (temp[i])
+                switch (i < temp.Length ? temp[i] : "None")
                 {
                     case "Sensor1":
                         param.EmptySensors[i] = 1;

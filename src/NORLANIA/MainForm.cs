@@ -127,6 +127,8 @@ namespace NORLANIA
             AddScreen(Screen.Help, new Help(this));
             CurrentMessage.BringToFront();
 
+            // The window's thread owns the handle before the hardware's threads broadcast (see OnWindowThread)
+            CreateHandle();
             Hardware = new CalroLioHardware(this);
             if (HardwareInitialized != null)
                 HardwareInitialized(this, EventArgs.Empty);
@@ -242,9 +244,13 @@ namespace NORLANIA
         /// </summary>
         public void PostHardwareInit()
         {
-            if (HardwareInitialized != null)
-                HardwareInitialized(this, EventArgs.Empty);
-            Invoke(new Action(() => { pnlNavigation.Enabled = true; pnlScreen.Enabled = true; }));
+            OnWindowThread(() =>
+            {
+                if (HardwareInitialized != null)
+                    HardwareInitialized(this, EventArgs.Empty);
+                pnlNavigation.Enabled = true;
+                pnlScreen.Enabled = true;
+            });
         }
 
         /// <summary>
@@ -261,22 +267,44 @@ namespace NORLANIA
 
         #region Broadcasts
 
+        /// <summary>
+        /// Runs a broadcast on the window's own thread and waits for it. Under Mono a screen's control
+        /// whose handle is not made yet says no Invoke is required on any thread, so the screens' own
+        /// checks would make their handles on the calling thread, which has no message loop.
+        /// </summary>
+        private void OnWindowThread(Action broadcast)
+        {
+            if (InvokeRequired)
+                Invoke(broadcast);
+            else
+                broadcast();
+        }
+
         public void BroadcastConfigChange(ConfigurationType type)
         {
-            if (ConfigChanged != null)
-                ConfigChanged(this, new ConfigEventArgs(type));
+            OnWindowThread(() =>
+            {
+                if (ConfigChanged != null)
+                    ConfigChanged(this, new ConfigEventArgs(type));
+            });
         }
 
         public void BroadcastIOStateChange()
         {
-            if (IOStateChanged != null)
-                IOStateChanged(this, EventArgs.Empty);
+            OnWindowThread(() =>
+            {
+                if (IOStateChanged != null)
+                    IOStateChanged(this, EventArgs.Empty);
+            });
         }
 
         public void BroadcastProcessChange()
         {
-            if (ProcessStateChanged != null)
-                ProcessStateChanged(this, EventArgs.Empty);
+            OnWindowThread(() =>
+            {
+                if (ProcessStateChanged != null)
+                    ProcessStateChanged(this, EventArgs.Empty);
+            });
         }
 
         #endregion
