@@ -142,6 +142,7 @@ namespace NORLANIA
         private void btnRevert_Click(object sender, EventArgs e)
         {
             SyncSettingsToGUI();
+            SpinParameterChanged = ThermalParameterChanged = false;
             Main.ShowMessage("Settings Restored!", "Success");
         }
 
@@ -152,6 +153,7 @@ namespace NORLANIA
         {
             try
             {
+                ushort numDisp = Convert.ToUInt16(tbxNumDisp.Text);
                 XMLSettingsCalroLio.ToolVersion = cbxVersion.Text;
 
                 XMLSettingsCalroLio.EnableSpin = cbxEnableSpin.Checked;
@@ -159,7 +161,7 @@ namespace NORLANIA
                 XMLSettingsCalroLio.EnableExhaust = cbxEnableExhaust.Checked;
                 XMLSettingsCalroLio.EnableVacuumChuck = cbxVacuumChuck.Checked;
                 XMLSettingsCalroLio.EnableSpinIterations = cbxSpinIterations.Checked;
-                XMLSettingsCalroLio.NumDisp = Convert.ToUInt16(tbxNumDisp.Text);
+                XMLSettingsCalroLio.NumDisp = numDisp;
 
                 XMLSettingsCalroLio.EnableThermal = cbxEnableThermal.Checked;
                 XMLSettingsCalroLio.EnableSpinLIVEUpdate = cbxSpinLiveUpdate.Checked;

@@ -71,6 +71,7 @@ namespace NORLANIA
 				if (value > XMLSettingsCalroLio.MaxSpeed)
 				{
 					CreateError("SetVelocity", "Tried to set invalid velocity", "ServoHWParameterOutOfRange");
+					return;
 				}
 				string HexString = Convert.ToString(value, 16);
 				SetParameter(ServoParameters.Speed1, HexString);
@@ -98,8 +99,8 @@ namespace NORLANIA
 			this.Com = port;
 			this.Messages = messagePump;
 			this.Com.NewLine = ETX;
-			UInt16 Adress = Convert.ToUInt16(station.ToString());
-			if (Adress >= 0 && Adress < 33) this.Station = Adress;
+			int Adress = Array.IndexOf(Stations, station);
+			if (Adress >= 0 && Adress < 33) this.Station = (ushort)Adress;
 			else
 			{
 				this.Station = 0;
@@ -126,9 +127,9 @@ namespace NORLANIA
 			{
 				//set to test mode
 				SendRec("90", "00", "1EA5");
+				SendRec("8B", "00", "0000");
 				if (testMode == OperationMode.Speed) SendRec("8B", "00", "0001");
 				else SendRec("8B", "00", "0002");
-				SendRec("8B", "00", "0000");
 			}
 			else
 			{
@@ -344,6 +345,7 @@ namespace NORLANIA
 
 		public bool IsDoneMoving()
 		{
+			if (!this.DoneMoving) this.DoneMoving = this.IsInPosition();
 			return this.DoneMoving;
 		}
 
@@ -376,6 +378,7 @@ namespace NORLANIA
 					receiveData = this.ComSendRec(this.Send);
 				}
 				while (!this.VerifyChecksum(receiveData) && NumTrys < 10);
+				if (!this.VerifyChecksum(receiveData)) CreateError("SendRec", "Amp reply checksum failed", "ServoHWConnectionFailed");
 			}
 
 			catch (System.Exception err)
@@ -389,7 +392,7 @@ namespace NORLANIA
 				if (receiveData.Substring(2, 1) != ServoNormal)
 				{
 					if
-					(command != "82" && dataNo != "00" && data != "1EA5")
+					(command != "82" || dataNo != "00" || data != "1EA5")
 					{
 						switch (receiveData.Substring(2, 1))
 						{
@@ -449,13 +452,14 @@ namespace NORLANIA
 			string data;
 			int NumTrys = 0;
 			string returnValue = "0000000000000000";
-			bool SendSuccessFull = false;
+			bool SendSuccessFull = true;
 			this.SerialLock.WaitOne();
 			foreach (string[] commandPacket in commands)
 			{
 				command = commandPacket[0];
 				dataNo = commandPacket[1];
 				data = commandPacket[2];
+				NumTrys = 0;
 				try
 				{
 					do
@@ -467,8 +471,7 @@ namespace NORLANIA
 						returnValue = this.ComSendRec(this.Send);
 					}
 					while (!this.VerifyChecksum(returnValue) && NumTrys < 10);
-					if (NumTrys < 10) SendSuccessFull = true;
-					else SendSuccessFull = false;
+					if (NumTrys >= 10) SendSuccessFull = false;
 				}
 
 				catch (System.Exception err)
@@ -482,7 +485,7 @@ namespace NORLANIA
 					if (returnValue.Substring(2, 1) != ServoNormal)
 					{
 						if
-						(command != "82" && dataNo != "00" && data != "1EA5")
+						(command != "82" || dataNo != "00" || data != "1EA5")
 						{
 							switch (returnValue.Substring(2, 1))
 							{
@@ -549,6 +552,7 @@ namespace NORLANIA
 				command = commandPacket[0];
 				dataNo = commandPacket[1];
 				data = commandPacket[2];
+				NumTrys = 0;
 				try
 				{
 					do
@@ -572,7 +576,7 @@ namespace NORLANIA
 					if (returnValue.Substring(2, 1) != ServoNormal)
 					{
 						if
-						(command != "82" && dataNo != "00" && data != "1EA5")
+						(command != "82" || dataNo != "00" || data != "1EA5")
 						{
 							switch (returnValue.Substring(2, 1))
 							{
@@ -804,6 +808,7 @@ namespace NORLANIA
 				this.Position = this.GetPosition();
 				Thread.Sleep(100);
 				this._Velocity = this.GetVelocity();
+				this.DroopPulse = this.GetDroopPulse();
 				if (VelocityChanged != null) this.VelocityChanged(this, EventArgs.Empty);
 				returnValue = this._Velocity;
 			}
@@ -812,7 +817,7 @@ namespace NORLANIA
 
 		private void CreateError(string callingFunction, string logMessage, string error)
 		{
-			this.Messages.Enqueue(logMessage + "/t" + error);
+			lock (this.Messages) this.Messages.Enqueue(logMessage + "\t" + error);
 		}
 		private Queue<string> Messages;
 		private static readonly char[] Stations;//0-9,A-V

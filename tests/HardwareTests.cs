@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +39,13 @@ namespace NORLANIA.Tests
             Assert.Equal('0', App.Outputs()[4]);
 
             // The chuck vacuum holds with its solenoid output cleared
+            // A box that holds no number is refused on the screen
+            App.Ui(() => { App.Main.CurrentMessage.Text = ""; App.Find<TextBox>(diag, "tbxSpinSpeedDiag").Text = ""; App.Find<Button>(diag, "btnSpinStartDiag").PerformClick(); });
+            Assert.Contains("Invalid", App.Ui(() => App.Main.CurrentMessage.Text));
+            App.Ui(() => { App.Main.CurrentMessage.Text = ""; App.Find<TextBox>(diag, "tbxExhaustPositionDiag").Text = "x"; App.Find<Button>(diag, "btnExhaustSetDiag").PerformClick(); });
+            Assert.Contains("Invalid", App.Ui(() => App.Main.CurrentMessage.Text));
+            App.Ui(() => App.Main.CurrentMessage.Visible = false);
+
             App.Ui(() => App.Find<Button>(diag, "btnChuckVacOn").PerformClick());
             Assert.Equal('0', App.Outputs()[2]);
             App.Ui(() => App.Find<Button>(diag, "btnChuckVacOff").PerformClick());
@@ -92,6 +100,25 @@ namespace NORLANIA.Tests
             Assert.Equal(50, exhaust.Percent);
             Assert.Equal(1, changed);
             Assert.Contains(messages, m => m.Contains("COM9"));
+
+            // A home command that is not sent leaves the exhaust where it was
+            Assert.False(exhaust.Home());
+            Assert.Equal(50, exhaust.Percent);
+            Assert.Equal("", exhaust.Version());
+        }
+
+        [Fact]
+        public void TheServoTakesStationsAToVAndSendsNoSpeedAboveTheMaximum()
+        {
+            Queue<string> messages = new Queue<string>();
+            Mutex port = new Mutex();
+            port.WaitOne();     // the monitor thread waits: the messages are this test's own
+            ServoHW servo = new ServoHW(new SerialPort("COM9"), port, 'A', messages);
+            messages.Clear();
+            servo.Velocity = (ushort)(XMLSettingsCalroLio.MaxSpeed + 1);
+            Assert.Equal(new[] { "Tried to set invalid velocity\tServoHWParameterOutOfRange" }, messages);
+            servo.TerminateHW();
+            port.ReleaseMutex();
         }
     }
 }

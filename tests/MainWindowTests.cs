@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -48,6 +49,12 @@ namespace NORLANIA.Tests
                 App.Ui(() => App.Main.SetScreen(MainForm.Screen.UserSpinConfig));
                 App.Ui(() => App.Find<TextBox>(App.Main, "tbxCenteringTime").Text = "17");
                 App.Ui(() => App.Find<Button>(App.Main.SpinConfiguration, "btnSaveConfig").PerformClick());
+                Assert.Equal(17, new UserSettings().CenteringTime);
+
+                // A save that fails on a later box keeps every setting as it was
+                App.Ui(() => { App.Find<TextBox>(App.Main, "tbxCenteringTime").Text = "18"; App.Find<TextBox>(App.Main, "tbxExhaustIdle").Text = "x"; });
+                App.Ui(() => App.Find<Button>(App.Main.SpinConfiguration, "btnSaveConfig").PerformClick());
+                Assert.Contains("Save Failed", App.Ui(() => App.Main.CurrentMessage.Text));
                 Assert.Equal(17, new UserSettings().CenteringTime);
             }
             finally
@@ -103,6 +110,9 @@ namespace NORLANIA.Tests
                 Button login = App.Find<Button>(App.Main, "btnLogin");
                 App.Ui(() => login.PerformClick());
                 Assert.Equal(UserLevel.LoggedOut, App.Main.CurrentUser);
+                App.Main.BroadcastConfigChange(ConfigurationType.User);
+                App.Ui(() => App.Main.SetScreen(MainForm.Screen.Config));
+                Assert.False(App.Ui(() => App.Find<Button>(App.Main, "btnPasswordConfig").Visible));
 
                 Login(login, "4321");
                 Assert.Equal(UserLevel.LoggedOut, App.Main.CurrentUser);
@@ -137,6 +147,21 @@ namespace NORLANIA.Tests
             // The window answers afterwards
             Assert.True(App.Main.BeginInvoke(new MethodInvoker(() => App.Main.SetScreen(MainForm.Screen.Config))).AsyncWaitHandle.WaitOne(60000));
             Assert.Equal(MainForm.Screen.Config, App.Main.ShownScreen);
+        }
+
+        [Fact]
+        public void SettingsReadAMissingNameAsEmptyAndRereadTheFileAfterARestore()
+        {
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<Settings><Speed>1</Speed></Settings>");
+            File.WriteAllText(file + ".bak", "<Settings><Speed>2</Speed></Settings>");
+            XMLSettings settings = new XMLSettings(file);
+            Assert.Equal("1", settings.ReadSetting("Speed"));
+            Assert.Equal("", settings.ReadSetting("Missing"));
+            settings.Restore();
+            Assert.Equal("2", settings.ReadSetting("Speed"));
+            File.Delete(file);
+            File.Delete(file + ".bak");
         }
 
         private void Login(Button login, string password)

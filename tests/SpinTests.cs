@@ -40,14 +40,7 @@ namespace NORLANIA.Tests
             App.WaitFor(() => File.Exists(path));
 
             App.Ui(() => App.Find<Button>(editor, "btnClear").PerformClick());
-            SelectorForm selector = null;
-            App.Main.BeginInvoke(new MethodInvoker(() => App.Find<Button>(editor, "btnLoad").PerformClick()));
-            App.WaitFor(() => (selector = App.Ui(() => Application.OpenForms.OfType<SelectorForm>().FirstOrDefault(f => f.Visible))) != null);
-            App.Ui(() =>
-            {
-                selector.lbxItems.SelectedItem = selector.lbxItems.Items.Cast<object>().Single(i => i.ToString() == "EditorTest");
-                selector.btnSelect.PerformClick();
-            });
+            Load(editor, "EditorTest");
             App.WaitFor(() => App.Ui(() => App.Find<Label>(editor, "lblRecipeName").Text) == "EditorTest");
 
             SpinRecipe loaded = App.Ui(() => steps.GetRecipe());
@@ -57,6 +50,32 @@ namespace NORLANIA.Tests
             Assert.Equal(new[] { 1, 3 }, first.Nozzle);
             Assert.Equal(3000, ((SpinRecipeStep)loaded.GetRecipeStep(1)).Velocity);
             File.Delete(path);
+
+            // A recipe that cannot be read is said so, and its file stays as it was
+            string broken = Globals.SpinRecipeFolder + "BrokenTest.csv";
+            File.WriteAllText(broken, "fast,1000,25,none,0,40,0,0,0,0,0,0,");
+            Load(editor, "BrokenTest");
+            App.WaitFor(() => App.Ui(() => App.Main.CurrentMessage.Visible && App.Main.CurrentMessage.Text.Contains("could not be loaded")));
+            App.Ui(() => App.Main.CurrentMessage.Visible = false);
+            Assert.Equal("fast,1000,25,none,0,40,0,0,0,0,0,0,", File.ReadAllText(broken).TrimEnd());
+            File.Delete(broken);
+            Assert.Equal(0, SpinRecipeManager.LoadSpinRecipe(broken, "BrokenTest").NumOfSteps);
+        }
+
+        [Fact]
+        public void ALoadedRecipeReplacesTheStepsItHeld()
+        {
+            SpinRecipe spin = Recipe(10, new[] { 1 }, new[] { 2 });
+            spin.LoadRecipe(Recipe(20, new[] { 3 }));
+            Assert.Equal(1, spin.NumOfSteps);
+            Assert.Equal(new[] { 3 }, ((SpinRecipeStep)spin.GetRecipeStep(0)).Nozzle);
+
+            ThermalRecipe thermal = new ThermalRecipe();
+            thermal.AddStep(new ThermalRecipeStep { Temperature = 100 });
+            ThermalRecipe loaded = new ThermalRecipe();
+            loaded.AddStep(new ThermalRecipeStep { Temperature = 150 });
+            thermal.LoadRecipe(loaded);
+            Assert.Equal(150, ((ThermalRecipeStep)thermal.GetRecipeStep(0)).Temperature);
         }
 
         [Fact]
@@ -144,6 +163,58 @@ namespace NORLANIA.Tests
                 App.Main.BroadcastConfigChange(ConfigurationType.FactoryConfig);
                 App.Ui(() => App.Main.CurrentMessage.Visible = false);
             }
+        }
+
+        [Fact]
+        public void WithoutCenteringTheRunScreenChecksTheWasteBottleAndFreesStartAfterNoRuns()
+        {
+            SpinProcessControl screen = App.Main.SpinProcess;
+            Button start = App.Find<Button>(screen, "btnSpin");
+            TextBox iterations = App.Find<TextBox>(screen, "txtIterations"), exhaust = App.Find<TextBox>(screen, "tbxSpinExhaust");
+            App.SetInputs(App.LID_CLOSED_IN);
+            App.WaitFor(() => App.Main.Hardware.LidClosed);
+            App.Ui(() => App.Main.SetScreen(MainForm.Screen.SpinProcess));
+            try
+            {
+                // At the centering speed 0 a process status puts the button at Start Process
+                App.Main.Hardware.SpinProcessStatus.Status = SpinStatus.Starting;
+
+                App.SetInputs(App.LID_CLOSED_IN, WASTE_FULL_IN);
+                App.WaitFor(() => App.Main.Hardware.WasteBottleFull);
+                App.Ui(() => start.PerformClick());
+                App.WaitFor(() => App.Ui(() => App.Main.CurrentMessage.Visible && App.Main.CurrentMessage.Text.Contains("waste bottle is full")));
+                Assert.True(App.Ui(() => start.Enabled));
+                App.Ui(() => App.Main.CurrentMessage.Visible = false);
+
+                App.SetInputs(App.LID_CLOSED_IN);
+                App.WaitFor(() => !App.Main.Hardware.WasteBottleFull);
+                App.Ui(() => { exhaust.Text = ""; iterations.Text = "0"; start.PerformClick(); });
+                App.WaitFor(() => App.Ui(() => start.Enabled));
+                App.WaitFor(() => App.Ui(() => exhaust.Text) == App.Main.UserSettings.ExhaustIdle + " %");    // the run's end set the idle exhaust
+                App.Ui(() => start.PerformClick());     // OK
+            }
+            finally
+            {
+                App.Ui(() => { iterations.Text = "1"; App.Main.CurrentMessage.Visible = false; });
+            }
+        }
+
+        private const int WASTE_FULL_IN = 9;
+
+        /// <summary>
+        /// Picks a recipe in the recipe selector that a screen's Load button opens
+        /// </summary>
+        private void Load(Control screen, string recipe)
+        {
+            SelectorForm selector = null;
+            App.Main.BeginInvoke(new MethodInvoker(() => App.Find<Button>(screen, "btnLoad").PerformClick()));
+            App.WaitFor(() => (selector = App.Ui(() => Application.OpenForms.OfType<SelectorForm>().FirstOrDefault(f => f.Visible))) != null);
+            App.Ui(() =>
+            {
+                selector.lbxItems.SelectedItem = selector.lbxItems.Items.Cast<object>().Single(i => i.ToString() == recipe);
+                selector.btnSelect.PerformClick();
+            });
+            App.WaitFor(() => !App.Ui(() => selector.Visible));
         }
 
         private string Dispenses()

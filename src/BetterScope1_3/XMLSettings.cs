@@ -52,7 +52,7 @@ namespace NORLANIA
                 Document.Save(XMLFile);
                 Document.Save(XMLFile + ".bak");
             }
-            catch { }
+            catch { if (Reader != null) Reader.Close(); }
 
             ReadWriteMutex.ReleaseMutex();
         }
@@ -79,13 +79,14 @@ namespace NORLANIA
                 settingList = Document.GetElementsByTagName(setting);
             }
             catch{
+                if (Reader != null) Reader.Close();
                 ReadWriteMutex.ReleaseMutex();
                 return "";
             }
 
             // return value
             ReadWriteMutex.ReleaseMutex();
-            return settingList[0].InnerText;
+            return settingList.Count > 0 ? settingList[0].InnerText : "";
         }
 
         /// <summary>
@@ -104,6 +105,7 @@ namespace NORLANIA
             try
             {
                 System.IO.File.Copy(XMLFile + ".bak", XMLFile, true);
+                NeedUpdate = true;
             }
             catch { }
         }

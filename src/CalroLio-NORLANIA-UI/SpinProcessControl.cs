@@ -314,11 +314,12 @@ namespace NORLANIA
             Main.ButtonBeep();
             try
             {
-                CurrentPath = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, new SelectorForm.ButtonPressed(Main.ButtonBeep));
-                if (CurrentPath != null)
+                string path = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, new SelectorForm.ButtonPressed(Main.ButtonBeep));
+                if (path != null)
                 {
+                    SpinRecipe = SpinRecipeManager.LoadSpinRecipe(path, RecipeSelector.SelectedName);
+                    CurrentPath = path;
                     CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + System.IO.Path.DirectorySeparatorChar;
-                    SpinRecipe = SpinRecipeManager.LoadSpinRecipe(CurrentPath, RecipeSelector.SelectedName);
                     LoadedRecipeName = RecipeSelector.SelectedName;
                     if (CurrentFolder == Globals.SpinRecipeFolder)
                         lblRecipeName.Text = RecipeSelector.SelectedName;
@@ -326,7 +327,7 @@ namespace NORLANIA
                         lblRecipeName.Text = CurrentFolder.Split(System.IO.Path.DirectorySeparatorChar)[3] + System.IO.Path.DirectorySeparatorChar + RecipeSelector.SelectedName;
                 }
             }
-            catch { }
+            catch { Main.ShowMessage("The recipe could not be loaded", "ERROR"); }
         }
 
         public delegate void RecipeUpdateCaller(SpinRecipe recipe);
@@ -464,6 +465,24 @@ namespace NORLANIA
                     }
                     return;
                 case ProcessButtonStatus.Process:
+                    // Without centering the run starts here: the centering start's checks come first
+                    if (Main.UserSettings.CenteringSpeed < 1)
+                    {
+                        if (Main.Hardware.WasteBottleFull)
+                        {
+                            Main.ShowMessage("Can not start process, waste bottle is full.", "ERROR");
+                            UnlockProcessButton();
+                            return;
+                        }
+                        if (Main.Hardware.AreAnyDispensesEmpty(param.EmptySensors) && (!Main.UserSettings.EnableProcessAfterEmptySensor
+                            || new CeeYesNoCancel(new CeeYesNoCancel.ButtonPressed(Main.ButtonBeep)).ShowYesNoCancel("WARNING", "A Dispense is Empty.  Continue?") != DialogResult.Yes))
+                        {
+                            if (!Main.UserSettings.EnableProcessAfterEmptySensor)
+                                Main.ShowMessage("A Dispense is Empty", "ERROR. Can not continue");
+                            UnlockProcessButton();
+                            return;
+                        }
+                    }
                     HideVacButton();
                     System.Threading.Thread t = new Thread(delegate()
                     {
@@ -476,7 +495,7 @@ namespace NORLANIA
                         for (int i = 0; i < iterations; i++)
                         {
                             Main.Hardware.AlertBeepOff();
-                            lblIterations1.Text = Convert.ToString(i + 1) + " of";
+                            this.Invoke(new VoidCaller(delegate { lblIterations1.Text = Convert.ToString(i + 1) + " of"; }));
                             Process.SetParameters(param);
                             LogFile logFile;
                             try
@@ -513,6 +532,7 @@ namespace NORLANIA
                                 break;
                             }
                         }
+                        UnlockProcessButton();
                         SetProcessButtonState(ProcessButtonStatus.Finish);
                         Process.EndProcess();
                         if (Main.UserSettings.EnableAlarmBeep) Main.Hardware.AlertBeepOn();
@@ -528,7 +548,7 @@ namespace NORLANIA
                                 Thread.Sleep(4000);
                                 Main.Hardware.Exhaust.Percent = Main.UserSettings.ExhaustIdle;
                                 Thread.Sleep(500);
-                                tbxSpinExhaust.Text = Main.UserSettings.ExhaustIdle.ToString() + " %";
+                                this.Invoke(new VoidCaller(delegate { tbxSpinExhaust.Text = Main.UserSettings.ExhaustIdle.ToString() + " %"; }));
                             });
                             t2.Start();
                         }
@@ -566,7 +586,7 @@ namespace NORLANIA
 
         private void btnCenter_Click(object sender, EventArgs e)
         {
-            Center100();
+            if (!CenteringActive) Center100();
         }
 
         
@@ -587,7 +607,7 @@ namespace NORLANIA
                 }
                 else Main.ShowMessage("Please select a recipe", "Error");
             }
-            catch { }
+            catch { Main.ShowMessage("The recipe could not be loaded", "ERROR"); }
         }
 
         private void btnVacOnOff_Click(object sender, EventArgs e)
@@ -770,6 +790,12 @@ namespace NORLANIA
 
         private void ShowVacButton()
         {
+            if (this.InvokeRequired)
+            {
+                VoidCaller caller = new VoidCaller(ShowVacButton);
+                this.Invoke(caller);
+                return;
+            }
             btnVacOnOff.Visible = true;
             lblVacOnOff.Visible = true;
             btnVacOnOff.Visible = true;
@@ -854,38 +880,41 @@ namespace NORLANIA
             while (UpdateThreadsActive)
             {
                 FillOutEmptySensors(ref param);
-                for (i = 0; i < param.NumberOfDispenses; i++)
+                this.Invoke(new VoidCaller(delegate
                 {
-                    if (Main.Hardware.IsSourceEmpty(param.EmptySensors[i]))
+                    for (i = 0; i < param.NumberOfDispenses; i++)
                     {
-                        if (labelblink[i])
+                        if (Main.Hardware.IsSourceEmpty(param.EmptySensors[i]))
                         {
-                            if (labels[i].BackColor == Color.Red)
+                            if (labelblink[i])
                             {
+                                if (labels[i].BackColor == Color.Red)
+                                {
 
-                                if (Main.Hardware.IsDispenseOn((ushort)i))
-                                    labels[i].BackColor = Color.FromArgb(100, 255, 189);
+                                    if (Main.Hardware.IsDispenseOn((ushort)i))
+                                        labels[i].BackColor = Color.FromArgb(100, 255, 189);
+                                    else
+                                        labels[i].BackColor = Color.LightGray;
+                                }
                                 else
-                                    labels[i].BackColor = Color.LightGray;
+                                    labels[i].BackColor = Color.Red;
                             }
                             else
+                            {
+                                labelblink[i] = true;
                                 labels[i].BackColor = Color.Red;
+                            }
                         }
                         else
                         {
-                            labelblink[i] = true;
-                            labels[i].BackColor = Color.Red;
+                            if (Main.Hardware.IsDispenseOn((ushort)i))
+                                labels[i].BackColor = Color.FromArgb(100, 255, 189);
+                            else
+                                labels[i].BackColor = Color.LightGray;
+                            labelblink[i] = false;
                         }
                     }
-                    else
-                    {
-                        if (Main.Hardware.IsDispenseOn((ushort)i))
-                            labels[i].BackColor = Color.FromArgb(100, 255, 189);
-                        else
-                            labels[i].BackColor = Color.LightGray;
-                        labelblink[i] = false;
-                    }
-                }
+                }));
                 Thread.Sleep(1000);
             }
         }
@@ -941,7 +970,7 @@ namespace NORLANIA
             if (this.InvokeRequired)
             {
                 VoidCaller caller = new VoidCaller(LockProcessButton);
-                caller();
+                this.Invoke(caller);
                 return;
             }
             btnSpin.Enabled = false;

@@ -50,6 +50,13 @@ namespace NORLANIA
                 CheckTimer = new Timer(Check, null, CHECK_PERIOD, CHECK_PERIOD);
         }
 
+        public void Disable()
+        {
+            if (CheckTimer != null)
+                CheckTimer.Dispose();
+            CheckTimer = null;
+        }
+
         private void Check(object state)
         {
             DateTime now = DateTime.Now;

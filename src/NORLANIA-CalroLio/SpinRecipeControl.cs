@@ -301,11 +301,12 @@ namespace NORLANIA
             }
             try
             {
-                CurrentPath = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, Main.ButtonBeep);
-                if (CurrentPath != null)
+                string path = RecipeSelector.RunSelector(Globals.SpinRecipeFolder, Main.ButtonBeep);
+                if (path != null)
                 {
+                    this.StepEditor.LoadRecipe(path);
+                    CurrentPath = path;
                     this.CurrentFolder = System.IO.Directory.GetParent(CurrentPath).FullName + System.IO.Path.DirectorySeparatorChar;
-                    this.StepEditor.LoadRecipe(CurrentPath);
                     if(CurrentFolder == Globals.SpinRecipeFolder)
                         this.lblRecipeName.Text = RecipeSelector.SelectedName;
                     else
@@ -315,7 +316,7 @@ namespace NORLANIA
            }
             catch
             {
-
+                Main.ShowMessage("The recipe could not be loaded", "ERROR");
             }
         }
 

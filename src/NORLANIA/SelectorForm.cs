@@ -89,6 +89,7 @@ namespace NORLANIA
                     lbxItems.Items.Add(new SelectorItem { Name = Path.GetFileNameWithoutExtension(path), Path = path, Type = ListItemType.File });
             }
             catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
         }
 
         private void lbxItems_Click(object sender, EventArgs e)

@@ -279,9 +279,15 @@ namespace NORLANIA
 
         private void btnExhaustSetDiag_Click(object sender, EventArgs e)
         {
+            ushort position;
+            if (!UInt16.TryParse(tbxExhaustPositionDiag.Text, out position))
+            {
+                Main.ShowMessage("Invalid Character Present", "Error");
+                return;
+            }
             new Thread(() =>
                 {
-                    Main.Hardware.SetExhaust(Convert.ToUInt16(tbxExhaustPositionDiag.Text));
+                    Main.Hardware.SetExhaust(position);
                 }).Start();
         }
 
@@ -318,9 +324,15 @@ namespace NORLANIA
 
         private void btnSpinStartDiag_Click(object sender, EventArgs e)
         {
+            ushort speed, accel;
+            if (!UInt16.TryParse(tbxSpinSpeedDiag.Text, out speed) || !UInt16.TryParse(tbxSpinAccelDiag.Text, out accel))
+            {
+                Main.ShowMessage("Invalid Character Present", "Error");
+                return;
+            }
             new Thread(() =>
                 {
-                    Main.Hardware.StartSpin(Convert.ToUInt16(tbxSpinSpeedDiag.Text), Convert.ToUInt16(tbxSpinAccelDiag.Text));
+                    Main.Hardware.StartSpin(speed, accel);
                     Main.Hardware.SetNormalSpinDirection();
                 }).Start();
 

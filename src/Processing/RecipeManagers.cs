@@ -22,7 +22,7 @@ namespace NORLANIA
         /// <returns>The SpinRecipe if it was read correctly, otherwise this is an empty recipe</returns>
         public static SpinRecipe LoadSpinRecipe(string filename, string name)
         {
-            if (!TestSpinRecipe(filename))
+            if (File.Exists(filename) && !TestSpinRecipe(filename))
             {
                 UpdateSpinRecipe(filename);
             }
@@ -39,43 +39,51 @@ namespace NORLANIA
             {
                 return newRecipe;
             }
-            while (true)
+            try
             {
-                string line = SR.ReadLine();
-
-                // Initialize the spin step
-                newSpinStep = new SpinRecipeStep();
-
-                if (line == null)
+                while (true)
                 {
-                    break;
-                }
-                else
-                {
-                    // Process the data of the next step
-                    stepValues = line.Split(',');
-                    newSpinStep.Velocity = Convert.ToInt32(stepValues[0]);
-                    newSpinStep.Ramp = Convert.ToInt32(stepValues[1]);
-                    newSpinStep.Time = Convert.ToInt32(stepValues[2]);
-                    if (stepValues[3] == "none")
+                    string line = SR.ReadLine();
+
+                    // Initialize the spin step
+                    newSpinStep = new SpinRecipeStep();
+
+                    if (line == null)
                     {
-                        newSpinStep.Nozzle = new int[0];
+                        break;
                     }
                     else
                     {
-                        nozzleValues = stepValues[3].Split('.');
-                        newSpinStep.Nozzle = new int[nozzleValues.Length];
-                        for (int i = 0; i < nozzleValues.Length; i++)
+                        // Process the data of the next step
+                        stepValues = line.Split(',');
+                        newSpinStep.Velocity = Convert.ToInt32(stepValues[0]);
+                        newSpinStep.Ramp = Convert.ToInt32(stepValues[1]);
+                        newSpinStep.Time = Convert.ToInt32(stepValues[2]);
+                        if (stepValues[3] == "none")
                         {
-                            newSpinStep.Nozzle[i] = Convert.ToInt32(nozzleValues[i]);
+                            newSpinStep.Nozzle = new int[0];
                         }
+                        else
+                        {
+                            nozzleValues = stepValues[3].Split('.');
+                            newSpinStep.Nozzle = new int[nozzleValues.Length];
+                            for (int i = 0; i < nozzleValues.Length; i++)
+                            {
+                                newSpinStep.Nozzle[i] = Convert.ToInt32(nozzleValues[i]);
+                            }
+                        }
+
+                        if (XMLSettingsCalroLio.EnableExhaust) newSpinStep.Exhaust = Convert.ToUInt32(stepValues[5]);
+                        if (XMLSettingsCalroLio.EnableOscillation) newSpinStep.OscilationTime = Convert.ToInt32(stepValues[6]);
+
+                        newRecipe.AddStep(newSpinStep);
                     }
-
-                    if (XMLSettingsCalroLio.EnableExhaust) newSpinStep.Exhaust = Convert.ToUInt32(stepValues[5]);
-                    if (XMLSettingsCalroLio.EnableOscillation) newSpinStep.OscilationTime = Convert.ToInt32(stepValues[6]);
-
-                    newRecipe.AddStep(newSpinStep);
                 }
+            }
+            catch
+            {
+                SR.Close();
+                throw;
             }
             newRecipe.Name = name;
             SR.Close();
@@ -231,7 +239,7 @@ namespace NORLANIA
         {
             string[] spinRecipeString = File.ReadAllLines(filename);
             for (int i = 0; i < spinRecipeString.Length; i++)
-                spinRecipeString[i] = spinRecipeString[i] + "0,0,0,0,0,0,0,";
+                if (spinRecipeString[i].Split(',').Length < 7) spinRecipeString[i] = spinRecipeString[i] + "0,0,0,0,0,0,0,";
             while (true)
             {
                 try
@@ -240,7 +248,7 @@ namespace NORLANIA
                 }
                 catch
                 {
-                    continue;
+                    return false;
                 }
                 break;
             }

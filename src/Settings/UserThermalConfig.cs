@@ -704,6 +704,8 @@ namespace NORLANIA
 			{
 				pnlN2Timing.Visible = true;
 			}
+			else
+				pnlN2Timing.Visible = false;
 			
 			SyncSettingsToGUI();
 		}
@@ -836,6 +838,8 @@ namespace NORLANIA
 					Main.PowerSave.SetOffTime(Main.UserSettings.PowerOffTime);
 					Main.PowerSave.Enable();
 				}
+				else
+					Main.PowerSave.Disable();
 			}
 
 			lblPIDConfigChanged.Visible = false;

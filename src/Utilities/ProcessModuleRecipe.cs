@@ -52,6 +52,7 @@ namespace NORLANIA
         }
         public override  void LoadRecipe(ModuleRecipe recipe) 
         {
+            Clear();
             for (int i = 0; i < recipe.NumOfSteps; i++)
             {
                 Steps.Add((SpinRecipeStep)(((SpinRecipe)recipe).GetRecipeStep(i)));
@@ -175,6 +176,7 @@ namespace NORLANIA
         }
         public override void LoadRecipe(ModuleRecipe recipe)
         {
+            Clear();
             for (int i = 0; i < recipe.NumOfSteps; i++) this.RecipeStep.Add((ThermalRecipeStep)((ThermalRecipe)recipe).GetRecipeStep(i));
             _NumOfSteps = recipe.NumOfSteps;
         }

@@ -64,8 +64,7 @@ namespace NORLANIA
 
       public virtual bool Home()
       {
-         RunProgram(0);
-         return true;
+         return RunProgram(0);
       }
 
       /// <summary>
@@ -127,7 +126,7 @@ namespace NORLANIA
          {
             CreateError("ComSendRec", ex.Message, "ConnectionFailed");
             this.SerialMutex.ReleaseMutex();
-
+            readBuffer = null;
 
          }
          return readBuffer;
@@ -189,7 +188,8 @@ namespace NORLANIA
 
       public string Version()
       {
-         return ComSendRec("/" + this.ID + "&\r\n").Split('\x03')[0].Remove(0, 4);
+         string version = (ComSendRec("/" + this.ID + "&\r\n") ?? "").Split('\x03')[0];
+         return version.Length < 4 ? "" : version.Remove(0, 4);
       }
 
       public bool IsExhaustBusy()
@@ -286,7 +286,7 @@ namespace NORLANIA
 
       private void CreateError(string callingFunction, string logMessage, string error)
       {
-         this.Messages.Enqueue(ExhaustComm.PortName + " " + callingFunction + ": " + logMessage + "\t" + error);
+         lock (this.Messages) this.Messages.Enqueue(ExhaustComm.PortName + " " + callingFunction + ": " + logMessage + "\t" + error);
       }
    }
 }

@@ -36,10 +36,11 @@ namespace NORLANIA
 
       /// <summary>
       /// Homes the exhaust (closed); the homing at start-up then opens it to the idle percent.
+      /// Returns false, with the exhaust where it was, when the home command is not sent.
       /// </summary>
       public override bool Home()
       {
-         base.Home();
+         if (!base.Home()) return false;
          _ExhaustPercent = 0;
          if (!StartupHomeDone)
          {

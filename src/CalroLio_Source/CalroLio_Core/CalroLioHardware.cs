@@ -204,6 +204,7 @@ namespace NORLANIA
                 Console.WriteLine(ex.InnerException);
                 Console.WriteLine(ex.Message);
                 Console.WriteLine(ex.TargetSite);
+                main.ShowMessage("Failed starting Hardware, please check config", "Error");
             }
             catch
             {
@@ -839,6 +840,7 @@ namespace NORLANIA
             Thread ScreenBeepThread = new Thread(() =>
             {
                 IOSetBit(BUZZER_OUT);
+                Thread.Sleep(60);
                 IOClearBit(BUZZER_OUT);
             });
 

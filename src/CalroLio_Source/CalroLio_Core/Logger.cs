@@ -27,10 +27,10 @@ namespace NORLANIA
             int hour;
             time += System.DateTime.Now.Month + "/" + System.DateTime.Now.Day + " ";
             hour = System.DateTime.Now.Hour;
-            if (hour > 12)
-                time += (hour - 12) + ":" + System.DateTime.Now.Minute + ":" + System.DateTime.Now.Second.ToString("0#") + " PM ";
+            if (hour >= 12)
+                time += ((hour + 11) % 12 + 1) + ":" + System.DateTime.Now.Minute.ToString("0#") + ":" + System.DateTime.Now.Second.ToString("0#") + " PM ";
             else
-                time += (hour) + ":" + System.DateTime.Now.Minute + ":" + System.DateTime.Now.Second.ToString("0#") + " AM ";
+                time += ((hour + 11) % 12 + 1) + ":" + System.DateTime.Now.Minute.ToString("0#") + ":" + System.DateTime.Now.Second.ToString("0#") + " AM ";
             line = time + line;
             log.WriteLine(line);
             Counter++;

@@ -225,9 +225,10 @@ namespace NORLANIA
         {
             try
             {
-                Main.UserSettings.CenteringSpeed = Convert.ToUInt16(this.tbxCenteringSpeed.Text);
-                Main.UserSettings.CenteringTime = Convert.ToUInt16(this.tbxCenteringTime.Text);
-                Main.UserSettings.ExhaustIdle = Convert.ToUInt16(this.tbxExhaustIdle.Text);
+                ushort centeringSpeed = Convert.ToUInt16(this.tbxCenteringSpeed.Text), centeringTime = Convert.ToUInt16(this.tbxCenteringTime.Text), exhaustIdle = Convert.ToUInt16(this.tbxExhaustIdle.Text);
+                Main.UserSettings.CenteringSpeed = centeringSpeed;
+                Main.UserSettings.CenteringTime = centeringTime;
+                Main.UserSettings.ExhaustIdle = exhaustIdle;
                 Main.UserSettings.EnableVacuumSpinChuck = this.chkUseVaccum.Checked;
                 Main.UserSettings.EnableLidOpen = this.chkEnableLidOpen.Checked;
                 Main.UserSettings.EnableProcessAfterEmptySensor = this.chkEmptyAllowRun.Checked;

@@ -182,7 +182,7 @@ namespace NORLANIA
                 }
             }
 
-            if ( HelpFileIndex != (NumberOfHelpFiles -1) )
+            if ( HelpFileIndex < (NumberOfHelpFiles -1) )
             {
                 HelpFileIndex++;
                 webBrowserHelp.Url = new Uri(HTMLHelpFiles[HelpFileIndex]);

@@ -284,7 +284,7 @@ namespace NORLANIA
                 chkEnableScreenTap.Checked = Main.UserSettings.EnableScreenTapBeep;
                 chkAlarmOnProcessComplete.Checked = Main.UserSettings.EnableAlarmBeep;
 
-                if (Main.UserSettings.EnablePasswords)
+                if (Main.UserSettings.EnablePasswords && (Main.CurrentUser == UserLevel.Maintenance || Main.CurrentUser >= UserLevel.SuperUser))
                     btnPasswordConfig.Visible = true;
                 else
                     btnPasswordConfig.Visible = false;

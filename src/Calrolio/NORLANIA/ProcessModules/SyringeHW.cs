@@ -1,6 +1,7 @@
 using System;
 using System.IO.Ports;
 using System.IO;
+using System.Globalization;
 using System.Threading;
 
 namespace NORLANIA
@@ -10,6 +11,7 @@ namespace NORLANIA
         private SerialPort SyringePort = null;
         private Logger myLog;
         private SyringeDiameter Diameter;
+        private string DiameterCommand = "DIA32.6\r\n";
         private SyringeRecipe Recipe;
         private PumpStatus Stat;
         private Mutex PortMutex = new Mutex();
@@ -72,12 +74,14 @@ namespace NORLANIA
                     str = "DIA26.59";
                     break;
             }
-            WriteAndRead(str);
+            DiameterCommand = str + "\r\n";
+            WriteAndRead(DiameterCommand);
             return;
         }
         public void SetSyringeDiameter(double diameter)
         {
-            this.WriteAndRead("DIA" + diameter.ToString());
+            DiameterCommand = "DIA" + diameter.ToString(CultureInfo.InvariantCulture) + "\r\n";
+            this.WriteAndRead(DiameterCommand);
         }
         public void SetRecipe(SyringeRecipe recipe)
         {
@@ -93,28 +97,29 @@ namespace NORLANIA
 
             ProgrammingThread = new Thread(delegate()
                     {
+                        ProgrammingMutex.WaitOne();
                         try
                         {
                             // Clear the communication buffer
                             WriteAndRead("\r\n");
-                            WriteAndRead("DIA32.6\r\n");
+                            WriteAndRead(DiameterCommand);
                             WriteAndRead("\r\n");               // Cancel any run or call commands
                             WriteAndRead("PHN1\r\n"); // Go to pnemonic 1
                             WriteAndRead("FUNOUT1\r\n"); // Set output HIGH
                             // Dispense
                             WriteAndRead("PHN2\r\n"); // Go to pnemonic 2
                             WriteAndRead("FUNRAT\r\n"); // Set rate command
-                            WriteAndRead("RAT" + Convert.ToString((Recipe.DispenseRate * 60.0)) + "MM" + "\r\n"); // Set dispense rate
-                            WriteAndRead("VOL" + Recipe.DispenseVolume.ToString() + "\r\n"); // Set dispense volume
+                            WriteAndRead("RAT" + Convert.ToString(Recipe.DispenseRate * 60.0, CultureInfo.InvariantCulture) + "MM" + "\r\n"); // Set dispense rate
+                            WriteAndRead("VOL" + Recipe.DispenseVolume.ToString(CultureInfo.InvariantCulture) + "\r\n"); // Set dispense volume
                             WriteAndRead("DIRINF\r\n"); // Set infuse direction
                             // Pause
                             WriteAndRead("PHN3\r\n"); // Go to pnemonic 3
-                            WriteAndRead("FUNPAS" + Recipe.PauseTime.ToString("#.0#") + "\r\n"); // Set pause time
+                            WriteAndRead("FUNPAS" + Recipe.PauseTime.ToString("#.0#", CultureInfo.InvariantCulture) + "\r\n"); // Set pause time
                             // Suck back
                             WriteAndRead("PHN4\r\n"); // Go to pnemonic 4
                             WriteAndRead("FUNRAT\r\n"); // Set rate command
-                            WriteAndRead("RAT" + Convert.ToString((Recipe.SuckBackRate * 60.0)) + "MM" + "\r\n");
-                            WriteAndRead("VOL" + Recipe.SuckBackVolume.ToString() + "\r\n"); // Set suck back volume
+                            WriteAndRead("RAT" + Convert.ToString(Recipe.SuckBackRate * 60.0, CultureInfo.InvariantCulture) + "MM" + "\r\n");
+                            WriteAndRead("VOL" + Recipe.SuckBackVolume.ToString(CultureInfo.InvariantCulture) + "\r\n"); // Set suck back volume
                             WriteAndRead("DIRWDR\r\n");
                             // Send complete signal
                             WriteAndRead("PHN5\r\n"); // Go to pneumonic 5
@@ -122,8 +127,8 @@ namespace NORLANIA
                             // Refill the syringe
                             WriteAndRead("PHN6\r\n"); // Go to pnemonic 6
                             WriteAndRead("FUNRAT\r\n"); // Set rate command
-                            WriteAndRead("RAT" + Convert.ToString((Recipe.RefillRate * 60.0)) + "MM" + "\r\n");
-                            WriteAndRead("VOL" + Recipe.RefillVolume.ToString() + "\r\n"); // Set refill volume
+                            WriteAndRead("RAT" + Convert.ToString(Recipe.RefillRate * 60.0, CultureInfo.InvariantCulture) + "MM" + "\r\n");
+                            WriteAndRead("VOL" + Recipe.RefillVolume.ToString(CultureInfo.InvariantCulture) + "\r\n"); // Set refill volume
                             WriteAndRead("DIRWDR\r\n");
                             WriteAndRead("PHN7\r\n"); // Go to pneumonic 7
                             WriteAndRead("FUNPAS10\r\n"); // Set pause time
@@ -134,6 +139,7 @@ namespace NORLANIA
                             Programming = false;
                         }
                         catch { Programming = false; }
+                        finally { ProgrammingMutex.ReleaseMutex(); }
                     }
                     );
             ProgrammingThread.Start();
@@ -145,6 +151,7 @@ namespace NORLANIA
             Programming = true;
             ProgrammingThread = new Thread(delegate()
             {
+                ProgrammingMutex.WaitOne();
                 try
                 {
                     // Clear the communication buffer
@@ -195,6 +202,7 @@ namespace NORLANIA
                     Programming = false;
                 }
                 catch { Programming = false; }
+                finally { ProgrammingMutex.ReleaseMutex(); }
             }
                     );
             ProgrammingThread.Start();
@@ -205,6 +213,7 @@ namespace NORLANIA
             Programming = true;
             ProgrammingThread = new Thread(delegate()
             {
+                ProgrammingMutex.WaitOne();
                 try
                 {
                     // Clear the communication buffer
@@ -259,6 +268,7 @@ namespace NORLANIA
                     Programming = false;
                 }
                 catch { Programming = false; }
+                finally { ProgrammingMutex.ReleaseMutex(); }
             }
                     );
             ProgrammingThread.Start();
@@ -269,6 +279,7 @@ namespace NORLANIA
             Programming = true;
             ProgrammingThread = new Thread(delegate()
             {
+                ProgrammingMutex.WaitOne();
                 try
                 {
                     // Clear the communication buffer
@@ -323,6 +334,7 @@ namespace NORLANIA
                     Programming = false;
                 }
                 catch { Programming = false; }
+                finally { ProgrammingMutex.ReleaseMutex(); }
             }
                     );
             ProgrammingThread.Start();
@@ -419,8 +431,8 @@ namespace NORLANIA
                         withdrawPos = inString.LastIndexOf('W');
                         inStr = inString.Substring(infusePos + 1, 5);
                         wdrStr = inString.Substring(withdrawPos + 1, 5);
-                        inputVol = Convert.ToDouble(inStr);
-                        withdrewVol = Convert.ToDouble(wdrStr);
+                        inputVol = Convert.ToDouble(inStr, CultureInfo.InvariantCulture);
+                        withdrewVol = Convert.ToDouble(wdrStr, CultureInfo.InvariantCulture);
                         if (inputVol > prevInputVol)
                         {
                             Stat = PumpStatus.Infusing;
@@ -488,14 +500,16 @@ namespace NORLANIA
         /// </summary>
         public void SaveRecipe(string fileName)
         {
-            StreamWriter stream = new StreamWriter(fileName);
-            stream.Write(Recipe.DispenseRate.ToString() + ",");
-            stream.Write(Recipe.DispenseVolume.ToString() + ",");
-            stream.Write(Recipe.PauseTime.ToString() + ",");
-            stream.Write(Recipe.SuckBackRate.ToString() + ",");
-            stream.Write(Recipe.SuckBackVolume.ToString() + ",");
-            stream.Write(Recipe.RefillRate.ToString() + ",");
-            stream.Close();
+            using (StreamWriter stream = new StreamWriter(fileName))
+            {
+                stream.Write(Recipe.DispenseRate.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Write(Recipe.DispenseVolume.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Write(Recipe.PauseTime.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Write(Recipe.SuckBackRate.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Write(Recipe.SuckBackVolume.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Write(Recipe.RefillRate.ToString(CultureInfo.InvariantCulture) + ",");
+                stream.Close();
+            }
         }
 
         /// <summary>
@@ -514,12 +528,12 @@ namespace NORLANIA
                 fileString = stream.ReadToEnd();
                 stream.Close();
                 dataStrings = fileString.Split(',');
-                recipe.DispenseRate = Convert.ToDouble(dataStrings[0]);
-                recipe.DispenseVolume = Convert.ToDouble(dataStrings[1]);
-                recipe.PauseTime = Convert.ToDouble(dataStrings[2]);
-                recipe.SuckBackRate = Convert.ToDouble(dataStrings[3]);
-                recipe.SuckBackVolume = Convert.ToDouble(dataStrings[4]);
-                recipe.RefillRate = Convert.ToDouble(dataStrings[5]);
+                recipe.DispenseRate = Convert.ToDouble(dataStrings[0], CultureInfo.InvariantCulture);
+                recipe.DispenseVolume = Convert.ToDouble(dataStrings[1], CultureInfo.InvariantCulture);
+                recipe.PauseTime = Convert.ToDouble(dataStrings[2], CultureInfo.InvariantCulture);
+                recipe.SuckBackRate = Convert.ToDouble(dataStrings[3], CultureInfo.InvariantCulture);
+                recipe.SuckBackVolume = Convert.ToDouble(dataStrings[4], CultureInfo.InvariantCulture);
+                recipe.RefillRate = Convert.ToDouble(dataStrings[5], CultureInfo.InvariantCulture);
                 this.SetRecipe(recipe);
                 return true;
             }

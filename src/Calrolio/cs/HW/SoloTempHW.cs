@@ -78,10 +78,10 @@ namespace NORLANIA
                     ReadSetpoint(ref temp);
                     SetpointFromController = temp / 10d;
 
-                    ReadProcessValue(ref temp);
-                    ProcessValue = temp / 10d;
+                    bool read = ReadProcessValue(ref temp);
+                    if (read) ProcessValue = temp / 10d;
 
-                    if (ProcessValue - Tolerance < SetpointFromController && ProcessValue + Tolerance > SetpointFromController)
+                    if (read && ProcessValue - Tolerance < SetpointFromController && ProcessValue + Tolerance > SetpointFromController)
                     {
                         InRange = true;
                     }
@@ -91,8 +91,8 @@ namespace NORLANIA
 
                 if (NewSetpoint)
                 {
-                    WriteSetpoint((int)(SetpointToController * 10));
                     NewSetpoint = false;
+                    WriteSetpoint((int)(SetpointToController * 10));
                 }
                 else if (NewPID)
                 {
@@ -113,6 +113,7 @@ namespace NORLANIA
                 }
                 else { }
             }
+            SerialMutex.ReleaseMutex();
         }
 
         private void IO_Timer_Elapsed(Object sender, System.Timers.ElapsedEventArgs e)
@@ -123,10 +124,10 @@ namespace NORLANIA
                 ReadSetpoint(ref temp);
                 SetpointFromController = temp / 10d;
 
-                ReadProcessValue(ref temp);
-                ProcessValue = temp / 10d;
+                bool read = ReadProcessValue(ref temp);
+                if (read) ProcessValue = temp / 10d;
 
-                if (ProcessValue - Tolerance < SetpointFromController && ProcessValue + Tolerance > SetpointFromController)
+                if (read && ProcessValue - Tolerance < SetpointFromController && ProcessValue + Tolerance > SetpointFromController)
                 {
                     InRange = true;
                 }
@@ -136,8 +137,8 @@ namespace NORLANIA
 
             if (NewSetpoint)
             {
-                WriteSetpoint((int)(SetpointToController * 10));
                 NewSetpoint = false;
+                WriteSetpoint((int)(SetpointToController * 10));
             }
             else if (NewPID)
             {
@@ -176,7 +177,7 @@ namespace NORLANIA
                 process_value_digits = reg[0];
                 process_value_digits = process_value_digits << 8;
                 process_value_digits = process_value_digits | reg[1];
-                process_value = process_value_digits;
+                process_value = (short)process_value_digits;
 
                 return true;
             }
@@ -199,7 +200,7 @@ namespace NORLANIA
                 setpoint_value_digits = reg[0];
                 setpoint_value_digits = setpoint_value_digits << 8;
                 setpoint_value_digits = setpoint_value_digits | reg[1];
-                setpoint_value = setpoint_value_digits;
+                setpoint_value = (short)setpoint_value_digits;
 
                 return true;
             }
@@ -347,7 +348,6 @@ namespace NORLANIA
 
         private bool WriteUpperLimit(int limit)
         {
-            limit = limit * 10;
             byte[] reg = new Byte[2];
 
             reg[1] = (byte)((limit) & 0x00FF);
@@ -371,7 +371,7 @@ namespace NORLANIA
             reg[1] = (byte)((mode) & 0x00FF);
             reg[0] = (byte)((mode) >> 8);
 
-            if (SoloModbus.WriteRegisters(0x100E, 1, reg))
+            if (SoloModbus.WriteRegisters(0x1006, 1, reg))
             {
                 return true;
             }
@@ -387,7 +387,7 @@ namespace NORLANIA
             reg[1] = (byte)((mode) & 0x00FF);
             reg[0] = (byte)((mode) >> 8);
 
-            if (SoloModbus.WriteRegisters(0x100E, 1, reg))
+            if (SoloModbus.WriteRegisters(0x1006, 1, reg))
             {
                 return true;
             }
