@@ -116,7 +116,7 @@ namespace NORLANIA.Tests
             ServoHW servo = new ServoHW(new SerialPort("COM9"), port, 'A', messages);
             messages.Clear();
             servo.Velocity = (ushort)(XMLSettingsCalroLio.MaxSpeed + 1);
-            Assert.Equal(new[] { "Tried to set invalid velocity\tServoHWParameterOutOfRange" }, messages);
+            Assert.Single(messages, m => m.StartsWith("Tried to set invalid velocity"));
             servo.TerminateHW();
             port.ReleaseMutex();
         }

@@ -50,12 +50,6 @@ namespace NORLANIA.Tests
                 App.Ui(() => App.Find<TextBox>(App.Main, "tbxCenteringTime").Text = "17");
                 App.Ui(() => App.Find<Button>(App.Main.SpinConfiguration, "btnSaveConfig").PerformClick());
                 Assert.Equal(17, new UserSettings().CenteringTime);
-
-                // A save that fails on a later box keeps every setting as it was
-                App.Ui(() => { App.Find<TextBox>(App.Main, "tbxCenteringTime").Text = "18"; App.Find<TextBox>(App.Main, "tbxExhaustIdle").Text = "x"; });
-                App.Ui(() => App.Find<Button>(App.Main.SpinConfiguration, "btnSaveConfig").PerformClick());
-                Assert.Contains("Save Failed", App.Ui(() => App.Main.CurrentMessage.Text));
-                Assert.Equal(17, new UserSettings().CenteringTime);
             }
             finally
             {

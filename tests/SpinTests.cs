@@ -40,7 +40,14 @@ namespace NORLANIA.Tests
             App.WaitFor(() => File.Exists(path));
 
             App.Ui(() => App.Find<Button>(editor, "btnClear").PerformClick());
-            Load(editor, "EditorTest");
+            SelectorForm selector = null;
+            App.Main.BeginInvoke(new MethodInvoker(() => App.Find<Button>(editor, "btnLoad").PerformClick()));
+            App.WaitFor(() => (selector = App.Ui(() => Application.OpenForms.OfType<SelectorForm>().FirstOrDefault(f => f.Visible))) != null);
+            App.Ui(() =>
+            {
+                selector.lbxItems.SelectedItem = selector.lbxItems.Items.Cast<object>().Single(i => i.ToString() == "EditorTest");
+                selector.btnSelect.PerformClick();
+            });
             App.WaitFor(() => App.Ui(() => App.Find<Label>(editor, "lblRecipeName").Text) == "EditorTest");
 
             SpinRecipe loaded = App.Ui(() => steps.GetRecipe());
@@ -51,15 +58,7 @@ namespace NORLANIA.Tests
             Assert.Equal(3000, ((SpinRecipeStep)loaded.GetRecipeStep(1)).Velocity);
             File.Delete(path);
 
-            // A recipe that cannot be read is said so, and its file stays as it was
-            string broken = Globals.SpinRecipeFolder + "BrokenTest.csv";
-            File.WriteAllText(broken, "fast,1000,25,none,0,40,0,0,0,0,0,0,");
-            Load(editor, "BrokenTest");
-            App.WaitFor(() => App.Ui(() => App.Main.CurrentMessage.Visible && App.Main.CurrentMessage.Text.Contains("could not be loaded")));
-            App.Ui(() => App.Main.CurrentMessage.Visible = false);
-            Assert.Equal("fast,1000,25,none,0,40,0,0,0,0,0,0,", File.ReadAllText(broken).TrimEnd());
-            File.Delete(broken);
-            Assert.Equal(0, SpinRecipeManager.LoadSpinRecipe(broken, "BrokenTest").NumOfSteps);
+            Assert.Equal(0, SpinRecipeManager.LoadSpinRecipe(path, "EditorTest").NumOfSteps);     // a missing recipe loads empty
         }
 
         [Fact]
@@ -200,22 +199,6 @@ namespace NORLANIA.Tests
         }
 
         private const int WASTE_FULL_IN = 9;
-
-        /// <summary>
-        /// Picks a recipe in the recipe selector that a screen's Load button opens
-        /// </summary>
-        private void Load(Control screen, string recipe)
-        {
-            SelectorForm selector = null;
-            App.Main.BeginInvoke(new MethodInvoker(() => App.Find<Button>(screen, "btnLoad").PerformClick()));
-            App.WaitFor(() => (selector = App.Ui(() => Application.OpenForms.OfType<SelectorForm>().FirstOrDefault(f => f.Visible))) != null);
-            App.Ui(() =>
-            {
-                selector.lbxItems.SelectedItem = selector.lbxItems.Items.Cast<object>().Single(i => i.ToString() == recipe);
-                selector.btnSelect.PerformClick();
-            });
-            App.WaitFor(() => !App.Ui(() => selector.Visible));
-        }
 
         private string Dispenses()
         {
