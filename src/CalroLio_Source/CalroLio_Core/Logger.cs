@@ -27,10 +27,7 @@ namespace NORLANIA
             int hour;
             time += System.DateTime.Now.Month + "/" + System.DateTime.Now.Day + " ";
             hour = System.DateTime.Now.Hour;
-            if (hour >= 12)
-                time += ((hour + 11) % 12 + 1) + ":" + System.DateTime.Now.Minute.ToString("0#") + ":" + System.DateTime.Now.Second.ToString("0#") + " PM ";
-            else
-                time += ((hour + 11) % 12 + 1) + ":" + System.DateTime.Now.Minute.ToString("0#") + ":" + System.DateTime.Now.Second.ToString("0#") + " AM ";
+            time += ((hour + 11) % 12 + 1) + ":" + System.DateTime.Now.Minute.ToString("0#") + ":" + System.DateTime.Now.Second.ToString("0#") + (hour >= 12 ? " PM " : " AM ");
             line = time + line;
             log.WriteLine(line);
             Counter++;
