@@ -14,7 +14,7 @@ namespace NORLANIA
 		#region Private Fields
 
 		private MainForm Main;
-		private Panel pnlSerialWrite;
+		private Panel pnlPasswords;
 		private Label label5;
 		private Label label4;
 		private Label label1;
@@ -138,7 +138,7 @@ namespace NORLANIA
 
 		private void InitializeComponent()
 		{
-			pnlSerialWrite = new Panel();
+			pnlPasswords = new Panel();
 			btnUserEditUpdate = new Button();
 			txtUserEditConfirm = new System.Windows.Forms.TextBox();
 			txtUserEdit = new System.Windows.Forms.TextBox();
@@ -158,37 +158,37 @@ namespace NORLANIA
 			label7 = new Label();
 			label6 = new Label();
 			label1 = new Label();
-			pnlSerialWrite.SuspendLayout();
+			pnlPasswords.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// pnlSerialWrite
+			// pnlPasswords
 			// 
-			pnlSerialWrite.BackColor = Color.FromArgb( ((int)(((byte)(172)))), ((int)(((byte)(225)))), ((int)(((byte)(255)))) );
-			pnlSerialWrite.BorderStyle = BorderStyle.FixedSingle;
-			pnlSerialWrite.Controls.Add( this.btnUserEditUpdate );
-			pnlSerialWrite.Controls.Add( this.txtUserEditConfirm );
-			pnlSerialWrite.Controls.Add( this.txtUserEdit );
-			pnlSerialWrite.Controls.Add( label3 );
-			pnlSerialWrite.Controls.Add( this.btnMaintenanceUpdate );
-			pnlSerialWrite.Controls.Add( this.txtMaintenancePasswordConfirm );
-			pnlSerialWrite.Controls.Add( this.txtMaintenancePassword );
-			pnlSerialWrite.Controls.Add( label2 );
-			pnlSerialWrite.Controls.Add( this.btnSuperUserUpdate );
-			pnlSerialWrite.Controls.Add( this.btnUserUpdate );
-			pnlSerialWrite.Controls.Add( this.txtSuperUserPasswordConfirm );
-			pnlSerialWrite.Controls.Add( this.txtUserPasswordConfirm );
-			pnlSerialWrite.Controls.Add( this.txtSuperUserPassword );
-			pnlSerialWrite.Controls.Add( this.txtUserPassword );
-			pnlSerialWrite.Controls.Add( label5 );
-			pnlSerialWrite.Controls.Add( label4 );
-			pnlSerialWrite.Controls.Add( label7 );
-			pnlSerialWrite.Controls.Add( label6 );
-			pnlSerialWrite.Controls.Add( label1 );
-			pnlSerialWrite.Font = new Font( "Microsoft Sans Serif", 14F );
-			pnlSerialWrite.Location = new System.Drawing.Point( 12, 2 );
-			pnlSerialWrite.Name = "pnlSerialWrite";
-			pnlSerialWrite.Size = new System.Drawing.Size( 618, 337 );
-			pnlSerialWrite.TabIndex = 40;
+			pnlPasswords.BackColor = Color.FromArgb( ((int)(((byte)(172)))), ((int)(((byte)(225)))), ((int)(((byte)(255)))) );
+			pnlPasswords.BorderStyle = BorderStyle.FixedSingle;
+			pnlPasswords.Controls.Add( this.btnUserEditUpdate );
+			pnlPasswords.Controls.Add( this.txtUserEditConfirm );
+			pnlPasswords.Controls.Add( this.txtUserEdit );
+			pnlPasswords.Controls.Add( label3 );
+			pnlPasswords.Controls.Add( this.btnMaintenanceUpdate );
+			pnlPasswords.Controls.Add( this.txtMaintenancePasswordConfirm );
+			pnlPasswords.Controls.Add( this.txtMaintenancePassword );
+			pnlPasswords.Controls.Add( label2 );
+			pnlPasswords.Controls.Add( this.btnSuperUserUpdate );
+			pnlPasswords.Controls.Add( this.btnUserUpdate );
+			pnlPasswords.Controls.Add( this.txtSuperUserPasswordConfirm );
+			pnlPasswords.Controls.Add( this.txtUserPasswordConfirm );
+			pnlPasswords.Controls.Add( this.txtSuperUserPassword );
+			pnlPasswords.Controls.Add( this.txtUserPassword );
+			pnlPasswords.Controls.Add( label5 );
+			pnlPasswords.Controls.Add( label4 );
+			pnlPasswords.Controls.Add( label7 );
+			pnlPasswords.Controls.Add( label6 );
+			pnlPasswords.Controls.Add( label1 );
+			pnlPasswords.Font = new Font( "Microsoft Sans Serif", 14F );
+			pnlPasswords.Location = new System.Drawing.Point( 12, 2 );
+			pnlPasswords.Name = "pnlPasswords";
+			pnlPasswords.Size = new System.Drawing.Size( 618, 337 );
+			pnlPasswords.TabIndex = 40;
 			// 
 			// btnUserEditUpdate
 			// 
@@ -371,14 +371,14 @@ namespace NORLANIA
 			this.AutoScaleDimensions = new System.Drawing.SizeF( 12F, 25F );
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.BackgroundImage = global::NORLANIA.Properties.Resources.new_back_slim;
-			this.Controls.Add( pnlSerialWrite );
+			this.Controls.Add( pnlPasswords );
 			this.DoubleBuffered = true;
 			this.Font = new Font( "Microsoft Sans Serif", 16F );
 			this.Margin = new System.Windows.Forms.Padding( 6 );
 			this.Name = "PasswordConfig";
 			this.Size = new System.Drawing.Size( 640, 405 );
-			pnlSerialWrite.ResumeLayout( false );
-			pnlSerialWrite.PerformLayout();
+			pnlPasswords.ResumeLayout( false );
+			pnlPasswords.PerformLayout();
 			this.ResumeLayout( false );
 		}
 		#endregion

@@ -146,11 +146,11 @@ namespace NORLANIA
 
 		public bool SendAll(UInt16 accelDecel, UInt16 speed)
 		{
-			string HexString2 = Convert.ToString(accelDecel, 16);
+			string HexString = Convert.ToString(accelDecel, 16);
 			string TorqueLimit = "3";
 			object[] commands;
-			commands = new object[4] { new string[3] { "85", "00", "00" + "02" }, new string[3] { "84", "02", TorqueLimit + HexString2.PadLeft(7, '0') },
-			new string[3] { "84", "01", TorqueLimit + HexString2.PadLeft(7, '0') }, new string[3] { "84", "05", TorqueLimit + Convert.ToString(speed,16).PadLeft(7, '0') } };
+			commands = new object[4] { new string[3] { "85", "00", "00" + "02" }, new string[3] { "84", "02", TorqueLimit + HexString.PadLeft(7, '0') },
+			new string[3] { "84", "01", TorqueLimit + HexString.PadLeft(7, '0') }, new string[3] { "84", "05", TorqueLimit + Convert.ToString(speed,16).PadLeft(7, '0') } };
 			if (this.SendRecMultiBool(commands))
 			{
 				_AccelDecel = accelDecel;

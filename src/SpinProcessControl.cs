@@ -87,7 +87,6 @@ namespace NORLANIA
 
         private void UpdateConfiguration(Object sender, ConfigEventArgs e)
         {
-            ConfigurationType E_type = e.ConfigType;
             UpdateConfig();
         }
 
@@ -168,7 +167,6 @@ namespace NORLANIA
                 return;
             }
             Label[] dsLabels = { lblDispense1, lblDispense2, lblDispense3, lblDispense4, lblDispense5, lblDispense6, lblDispense7, lblDispense8, lblDispense9, lblDispense10 };
-            Color Red = Color.DeepSkyBlue;
             Color Green = Color.FromArgb(100, 255, 189);
             Color Gray = SystemColors.ControlDark;
             if (Main.Hardware.LidClosed)
@@ -241,9 +239,9 @@ namespace NORLANIA
             {
                 tbxSpinTime.Text = Main.Hardware.SpinProcessStatus.StepTimeRemaining.ToString("f1") + "s";
                 tbxSpinStep.Text = Main.Hardware.SpinProcessStatus.CurrentStep.ToString() + " / " + Main.Hardware.SpinProcessStatus.Recipe.NumOfSteps.ToString();
-                Color Gray = Color.FromArgb(100, 255, 189);
+                Color Green = Color.FromArgb(100, 255, 189);
                 Color Red = Color.Red;
-                btnSpin.BackColor = Gray;
+                btnSpin.BackColor = Green;
 
                 switch (Main.Hardware.SpinProcessStatus.Status)
                 {
@@ -441,7 +439,7 @@ namespace NORLANIA
                         {
                             if (!CenteringActive)
                             {
-                                Center200();
+                                CenterUntilProcessStart();
                                 SetProcessButtonState(ProcessButtonStatus.Process);
                             }
                         }
@@ -449,7 +447,7 @@ namespace NORLANIA
                         {
                             if (!CenteringActive)
                             {
-                                Center100();
+                                CenterForCenteringTime();
                                 SetProcessButtonState(ProcessButtonStatus.Process);
                             }
                         }
@@ -586,7 +584,7 @@ namespace NORLANIA
 
         private void btnCenter_Click(object sender, EventArgs e)
         {
-            if (!CenteringActive) Center100();
+            if (!CenteringActive) CenterForCenteringTime();
         }
 
         
@@ -657,7 +655,7 @@ namespace NORLANIA
             Main.ShowMessage(message, caption);
         }
 
-        private void Center200()
+        private void CenterUntilProcessStart()
         {
             CenteringActive = true;
             DoCentering = true;
@@ -702,10 +700,10 @@ namespace NORLANIA
             CenteringThread.Start();
         }
 
-        private void Center100()
+        private void CenterForCenteringTime()
         {
             CenteringActive = true;
-            int me;
+            int i;
             int sleeptime;
             CalroLioHardware hardware = Main.Hardware;
             CenteringThread = new Thread(delegate()
@@ -713,7 +711,7 @@ namespace NORLANIA
                 if (Main.UserSettings.EnableVacuumSpinChuck)
                 {
                     hardware.ChuckVacOn();
-                    for (me = 0; me < 10; me++)
+                    for (i = 0; i < 10; i++)
                     {
                         Thread.Sleep(100);
                         if (hardware.WaferOnChuck == true)

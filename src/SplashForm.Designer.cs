@@ -113,10 +113,10 @@ namespace NORLANIA
             };
             // Hook up the Elapsed event for the timer. 
             StartTimer.Start();
-            StartTimer.Elapsed += startForm1;
+            StartTimer.Elapsed += startMainForm;
             #endregion
 
-            #region Monitor form1 for hidden process
+            #region Monitor MainForm for hidden process
             ThreadStart listenerThread = delegate
             {
                 while (true)
@@ -161,8 +161,8 @@ namespace NORLANIA
             Invoke(d);
         }
 
-        #region Go get Form1
-        private void startForm1(System.Object sender, System.Timers.ElapsedEventArgs e)
+        #region Go get MainForm
+        private void startMainForm(System.Object sender, System.Timers.ElapsedEventArgs e)
         {
 
             StartTimer.Close();

@@ -132,7 +132,7 @@ namespace NORLANIA
          return readBuffer;
       }
 
-       public string ComSendRec3(string sendData)
+       public string ComSendRecThreeTimes(string sendData)
       {
          string readBuffer = "";
          byte[] inputBuff = new byte[100];
@@ -264,9 +264,9 @@ namespace NORLANIA
             {
                Thread homingCommandThread = new Thread(() =>
                {
-                  ComSendRec3("/" + this.ID + "A0R\r\n"); // this is solely to stop the lift pin
+                  ComSendRecThreeTimes("/" + this.ID + "A0R\r\n"); // this is solely to stop the lift pin
                   Thread.Sleep(1000);
-                  ComSendRec3("/" + this.ID + "A0R\r\n"); // and this is solely for homing
+                  ComSendRecThreeTimes("/" + this.ID + "A0R\r\n"); // and this is solely for homing
                });
                homingCommandThread.Start();
             }
