@@ -61,7 +61,7 @@ namespace NORLANIA
 
         const int SERIAL_READTIMEOUT = 500;
 
-        const ushort CENTERING_ACCEL = 1000;
+        internal const ushort CENTERING_ACCEL = 1000;
 
         #endregion
 
@@ -595,31 +595,31 @@ namespace NORLANIA
                     IOSetBit(DISP7_OUT);
                     break;
                 case 8:
-                    IOSetBit_Aux(0);
+                    IOSetBit_Aux(DISP8_OUT);
                     break;
                 case 9:
-                    IOSetBit_Aux(1);
+                    IOSetBit_Aux(DISP9_OUT);
                     break;
                 case 10:
-                    IOSetBit_Aux(2);
+                    IOSetBit_Aux(DISP10_OUT);
                     break;
                 case 11:
-                    IOSetBit_Aux(3);
+                    IOSetBit_Aux(DISP11_OUT);
                     break;
                 case 12:
-                    IOSetBit_Aux(4);
+                    IOSetBit_Aux(DISP12_OUT);
                     break;
                 case 13:
-                    IOSetBit_Aux(5);
+                    IOSetBit_Aux(DISP13_OUT);
                     break;
                 case 14:
-                    IOSetBit_Aux(6);
+                    IOSetBit_Aux(DISP14_OUT);
                     break;
                 case 15:
-                    IOSetBit_Aux(7);
+                    IOSetBit_Aux(DISP15_OUT);
                     break;
                 case 16:
-                    IOSetBit_Aux(8);
+                    IOSetBit_Aux(DISP16_OUT);
                     break;
             }
             return true;
@@ -651,31 +651,31 @@ namespace NORLANIA
                     IOClearBit(DISP7_OUT);
                     break;
                 case 8:
-                    IOClearBit_Aux(0);
+                    IOClearBit_Aux(DISP8_OUT);
                     break;
                 case 9:
-                    IOClearBit_Aux(1);
+                    IOClearBit_Aux(DISP9_OUT);
                     break;
                 case 10:
-                    IOClearBit_Aux(2);
+                    IOClearBit_Aux(DISP10_OUT);
                     break;
                 case 11:
-                    IOClearBit_Aux(3);
+                    IOClearBit_Aux(DISP11_OUT);
                     break;
                 case 12:
-                    IOClearBit_Aux(4);
+                    IOClearBit_Aux(DISP12_OUT);
                     break;
                 case 13:
-                    IOClearBit_Aux(5);
+                    IOClearBit_Aux(DISP13_OUT);
                     break;
                 case 14:
-                    IOClearBit_Aux(6);
+                    IOClearBit_Aux(DISP14_OUT);
                     break;
                 case 15:
-                    IOClearBit_Aux(7);
+                    IOClearBit_Aux(DISP15_OUT);
                     break;
                 case 16:
-                    IOClearBit_Aux(8);
+                    IOClearBit_Aux(DISP16_OUT);
                     break;
             }
         }

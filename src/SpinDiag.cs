@@ -303,7 +303,7 @@ namespace NORLANIA
         {
             Main.ButtonBeep();
 
-            Main.ShowNumPad(tbxExhaustPositionDiag, 0, 100);
+            Main.ShowNumPad(tbxExhaustPositionDiag, EntryLimits.Min_ExhaustPos, EntryLimits.Max_ExhaustPos);
         }
         #endregion
 
@@ -319,7 +319,7 @@ namespace NORLANIA
         {
             Main.ButtonBeep();
             
-            Main.ShowNumPad(tbxSpinAccelDiag, 1, 32767);
+            Main.ShowNumPad(tbxSpinAccelDiag, EntryLimits.Min_Accel, EntryLimits.Max_Accel);
         }
 
         private void btnSpinStartDiag_Click(object sender, EventArgs e)

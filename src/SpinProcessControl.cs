@@ -686,7 +686,7 @@ namespace NORLANIA
                 {
                     if (hardware.LidClosed)
                     {
-                        hardware.StartSpin(Main.UserSettings.CenteringSpeed, 1000);
+                        hardware.StartSpin(Main.UserSettings.CenteringSpeed, CalroLioHardware.CENTERING_ACCEL);
                     }
                     else
                     {
@@ -727,7 +727,7 @@ namespace NORLANIA
                         return;
                     }
                 }
-                hardware.StartSpin(Main.UserSettings.CenteringSpeed, 1000);
+                hardware.StartSpin(Main.UserSettings.CenteringSpeed, CalroLioHardware.CENTERING_ACCEL);
                 sleeptime = Main.UserSettings.CenteringTime*1000;
                 while (sleeptime > 100)
                 {

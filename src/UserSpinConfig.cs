@@ -126,7 +126,7 @@ namespace NORLANIA
         private void tbxExhaustIdle_MouseClick(object sender, MouseEventArgs e)
         {
             Main.ButtonBeep();
-            Main.ShowNumPad(tbxExhaustIdle, 0, 100);
+            Main.ShowNumPad(tbxExhaustIdle, EntryLimits.Min_ExhaustPos, EntryLimits.Max_ExhaustPos);
         }
 
         private void tbxExhaustIdle_TextChanged(object sender, EventArgs e)
@@ -147,13 +147,13 @@ namespace NORLANIA
         private void tbxCenteringTime_MouseClick(object sender, MouseEventArgs e)
         {
             Main.ButtonBeep();
-            Main.ShowNumPad(tbxCenteringTime, 0, 60);
+            Main.ShowNumPad(tbxCenteringTime, EntryLimits.Min_CenteringTime, EntryLimits.Max_CenteringTime);
         }
 
         private void tbxCenteringSpeed_MouseClick(object sender, MouseEventArgs e)
         {
             Main.ButtonBeep();
-            Main.ShowNumPad(tbxCenteringSpeed, 0, 200);
+            Main.ShowNumPad(tbxCenteringSpeed, 0, EntryLimits.Max_CenteringSpeed);
         }
 
         private void btn_MouseClick(object sender, MouseEventArgs e)
