@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.IO.Ports;
-using System.Collections.Generic;
 
 namespace NORLANIA
 {
@@ -491,7 +490,7 @@ namespace NORLANIA
 
         private ushort GetRealSpeedRead(ushort speed)
         {
-            double ratio = ((double)XMLSettingsCalroLio.MotorPulleyTeeth / (double)XMLSettingsCalroLio.SpindlePulleyTeeth);
+            double ratio = (double)XMLSettingsCalroLio.MotorPulleyTeeth / XMLSettingsCalroLio.SpindlePulleyTeeth;
             ratio = speed * ratio;
             ratio = Math.Round(ratio);
             return (ushort)ratio;
@@ -504,7 +503,7 @@ namespace NORLANIA
                 return 1;
             else
             {
-                double ratio = ((double)XMLSettingsCalroLio.SpindlePulleyTeeth / (double)XMLSettingsCalroLio.MotorPulleyTeeth);
+                double ratio = (double)XMLSettingsCalroLio.SpindlePulleyTeeth / XMLSettingsCalroLio.MotorPulleyTeeth;
                 ratio = speed * ratio;
                 ratio = Math.Round(ratio);
                 return (ushort)ratio;
@@ -916,8 +915,8 @@ namespace NORLANIA
                                     }
                                     else
                                     {
-                                        double totalTime = (_currentBeepDutyCycle / 100.0) * (double)_currentBeepCycleTime;
-                                        double slice = (double)totalTime / (double)_currentBeepCount;
+                                        double totalTime = (_currentBeepDutyCycle / 100.0) * _currentBeepCycleTime;
+                                        double slice = totalTime / _currentBeepCount;
                                         double place = (now - alert_start).TotalMilliseconds;
                                         double place2 = place / slice;
                                         place2 = place2 - Math.Truncate(place2);

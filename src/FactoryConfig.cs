@@ -105,7 +105,7 @@ namespace NORLANIA
             cbxLidLatch.Checked = XMLSettingsCalroLio.EnableLidLatch;
 
             //Spin Pulley Details
-            double ratio = ((double)XMLSettingsCalroLio.MotorPulleyTeeth / (double)XMLSettingsCalroLio.SpindlePulleyTeeth);
+            double ratio = (double)XMLSettingsCalroLio.MotorPulleyTeeth / XMLSettingsCalroLio.SpindlePulleyTeeth;
             lblSpinConf.Text = "(" + XMLSettingsCalroLio.MaxSpeed + " rpm," + ratio.ToString("f2") + ":1 Pulley)";
 
             //Thermal Details

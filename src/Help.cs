@@ -1,6 +1,3 @@
-#pragma warning disable 0168
-#pragma warning disable 0219
-
 using System;
 using System.IO;
 using System.Drawing;

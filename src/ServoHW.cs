@@ -200,8 +200,7 @@ namespace NORLANIA
 			{
 				string IReturn = this.SendRec("01", "81", "");
 				IReturn = IReturn.Substring(3, 12);
-				ushort returnValue = Convert.ToUInt16(Math.Abs(Convert.ToInt32(IReturn, 16)));
-				return returnValue;
+				return Convert.ToUInt16(Math.Abs(Convert.ToInt32(IReturn, 16)));
 			}
 			catch
 			{
@@ -214,23 +213,22 @@ namespace NORLANIA
 		{
 			if (distance == 0) return true;
 			this.DoneMoving = false;
-			string Response = "";
-			Response = this.SendRec("8B", "00", "0002");
-			Response = this.SendRec("A0", "10", Convert.ToString(rpm, 16).PadLeft(4, '0'));
-			Response = this.SendRec("A0", "11", Convert.ToString(accel_ms, 16).PadLeft(8, '0'));
+			this.SendRec("8B", "00", "0002");
+			this.SendRec("A0", "10", Convert.ToString(rpm, 16).PadLeft(4, '0'));
+			this.SendRec("A0", "11", Convert.ToString(accel_ms, 16).PadLeft(8, '0'));
 			if (distance > 0)
 			{
-				Response = this.SendRec("A0", "20", Convert.ToString(distance, 16).PadLeft(8, '0'));
-				Response = this.SendRec("A0", "21", "0000");
+				this.SendRec("A0", "20", Convert.ToString(distance, 16).PadLeft(8, '0'));
+				this.SendRec("A0", "21", "0000");
 			}
 			else
 			{
-				Response = this.SendRec("A0", "20", Convert.ToString(Math.Abs(distance), 16).PadLeft(8, '0'));
-				Response = this.SendRec("A0", "21", "0001");
+				this.SendRec("A0", "20", Convert.ToString(Math.Abs(distance), 16).PadLeft(8, '0'));
+				this.SendRec("A0", "21", "0001");
 			}
-			Response = this.SendRec("92", "00", "00000001");
+			this.SendRec("92", "00", "00000001");
 			Thread.Sleep(100);
-			Response = this.SendRec("A0", "40", "1EA5");
+			this.SendRec("A0", "40", "1EA5");
 			int MoveXferCounter = 0;
 			while (!this.Terminate && !this.Collision)
 			{
@@ -286,8 +284,7 @@ namespace NORLANIA
 			try
 			{
 				string IReturn = this.SendRec("01", "80", "").Substring(3, 12);
-				int returnValue = Convert.ToInt32(IReturn, 16);
-				return returnValue;
+				return Convert.ToInt32(IReturn, 16);
 			}
 			catch
 			{
@@ -639,7 +636,7 @@ namespace NORLANIA
 				{
 					sum += Convert.ToChar(this.Send.Substring(i, 1));
 				}
-				string Checksum = Convert.ToString(sum, 16) as string;
+				string Checksum = Convert.ToString(sum, 16);
 				Checksum = Checksum.Substring(Checksum.Length - 2, 2);
 
 				this.digit1 = (sum / 16) % 16;
@@ -688,7 +685,6 @@ namespace NORLANIA
 		{
 			string Memory = "3";
 			if (location == ServoMemory.EEPROM) Memory = "0";
-			string TuningLevel; string TuningMode;
 			switch (parameter)
 			{
 				case ServoParameters.LoadInertiaMoment:
@@ -728,11 +724,11 @@ namespace NORLANIA
 
 					break;
 				case ServoParameters.ResponseLevel:
-					TuningMode = this.ReadParameter(ServoParameters.TuningMode);
+					this.ReadParameter(ServoParameters.TuningMode);
 					this.SendRecMultiBool(new object[2] { new string[3] { "85", "00", "0000" }, new string[3] { "84", "09", Memory + hexData.PadLeft(7, '0') } });
 					break;
 				case ServoParameters.TuningMode:
-					TuningLevel = this.ReadParameter(ServoParameters.ResponseLevel);
+					this.ReadParameter(ServoParameters.ResponseLevel);
 					this.SendRecMultiBool(new object[2] { new string[3] { "85", "00", "0000" }, new string[3] { "84", "08", Memory + hexData.PadLeft(7, '0') } });
 					break;
 			}
@@ -801,7 +797,6 @@ namespace NORLANIA
 
 		private void Monitor()
 		{
-			UInt16 returnValue = 0;
 			while (!this.Terminate)
 			{
 				Thread.Sleep(500);
@@ -810,7 +805,6 @@ namespace NORLANIA
 				this._Velocity = this.GetVelocity();
 				this.DroopPulse = this.GetDroopPulse();
 				if (VelocityChanged != null) this.VelocityChanged(this, EventArgs.Empty);
-				returnValue = this._Velocity;
 			}
 		}
 		#endregion

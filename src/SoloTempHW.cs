@@ -111,7 +111,6 @@ namespace NORLANIA
                     WriteLowerLimit(temp);
                     NewLimits = false;
                 }
-                else { }
             }
             SerialMutex.ReleaseMutex();
         }

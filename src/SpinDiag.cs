@@ -312,7 +312,7 @@ namespace NORLANIA
         {
             Main.ButtonBeep();
 
-            Main.ShowNumPad(tbxSpinSpeedDiag, 0, (int)XMLSettingsCalroLio.MaxSpeed);
+            Main.ShowNumPad(tbxSpinSpeedDiag, 0, XMLSettingsCalroLio.MaxSpeed);
         }
 
         private void tbxSpinAccelDiag_MouseClick(object sender, MouseEventArgs e)

@@ -782,8 +782,6 @@ namespace NORLANIA
         {
             btnVacOnOff.Visible = false;
             lblVacOnOff.Visible = false;
-            btnVacOnOff.Visible = false;
-            lblVacOnOff.Visible = false;
         }
 
         private void ShowVacButton()
@@ -794,8 +792,6 @@ namespace NORLANIA
                 this.Invoke(caller);
                 return;
             }
-            btnVacOnOff.Visible = true;
-            lblVacOnOff.Visible = true;
             btnVacOnOff.Visible = true;
             lblVacOnOff.Visible = true;
         }

@@ -146,8 +146,7 @@ namespace NORLANIA
                 HideForm();
             };
 
-            ThreadStart monitorForeverThreadStart = listenerThread;
-            Thread monitorForeverThread = new Thread(monitorForeverThreadStart)
+            Thread monitorForeverThread = new Thread(listenerThread)
             {
                 Name = "Main form monitor"
             };

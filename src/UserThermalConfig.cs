@@ -714,14 +714,14 @@ namespace NORLANIA
 		{
 			Main.ButtonBeep();
 			Main.NumPad.EnableFloat(1);
-			Main.NumPad.SetLinkAndShow((TextBox)sender, 0, (int)XMLSettingsCalroLio.ThermalMaxTemp, new NumberPadForm.ButtonPressed(Main.ButtonBeep));
+			Main.NumPad.SetLinkAndShow((TextBox)sender, 0, XMLSettingsCalroLio.ThermalMaxTemp, new NumberPadForm.ButtonPressed(Main.ButtonBeep));
 		}
 
 		private void tbxTolerance_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			Main.ButtonBeep();
 			Main.NumPad.EnableFloat(1);
-			Main.NumPad.SetLinkAndShow((TextBox)sender, 0, (int)XMLSettingsCalroLio.ThermalMaxTemp, new NumberPadForm.ButtonPressed(Main.ButtonBeep));
+			Main.NumPad.SetLinkAndShow((TextBox)sender, 0, XMLSettingsCalroLio.ThermalMaxTemp, new NumberPadForm.ButtonPressed(Main.ButtonBeep));
 		}
 
 		private void tbxTemperature_TextChanged(object sender, System.EventArgs e)

@@ -98,7 +98,6 @@ namespace NORLANIA
       public string ComSendRec(string sendData)
       {
          string readBuffer = "";
-         byte[] inputBuff = new byte[100];
 
          try
          {
@@ -135,7 +134,6 @@ namespace NORLANIA
        public string ComSendRecThreeTimes(string sendData)
       {
          string readBuffer = "";
-         byte[] inputBuff = new byte[100];
 
          try
          {
@@ -247,8 +245,7 @@ namespace NORLANIA
 
       public bool RunProgram(uint progNum)
       {
-         string retString = "";
-         retString = ComSendRec("/" + this.ID + "e" + progNum + "R\r\n");
+         string retString = ComSendRec("/" + this.ID + "e" + progNum + "R\r\n");
          if (retString != null)
          {
             return true;
