@@ -61,7 +61,7 @@ namespace NORLANIA
         }
         public override   void AddStep(ModuleRecipeStep newStep)
         {
-            SpinRecipeStep newSpinStep = (SpinRecipeStep)(((SpinRecipeStep)newStep).Copy());
+            SpinRecipeStep newSpinStep = (SpinRecipeStep)newStep.Copy();
             this.Steps.Add(newSpinStep);
             _NumOfSteps++;
         }
@@ -87,8 +87,8 @@ namespace NORLANIA
         {
             SpinRecipe newRecipe = new SpinRecipe();
             for (int i=0; i<_NumOfSteps; i++)
-                newRecipe.AddStep((SpinRecipeStep)this.GetRecipeStep(i));
-            return (ModuleRecipe)newRecipe;
+                newRecipe.AddStep(this.GetRecipeStep(i));
+            return newRecipe;
         }
         public override     ModuleRecipeStep GetRecipeStep(int stepNum) 
         {
@@ -152,15 +152,14 @@ namespace NORLANIA
         }
         public override void AddStep(ModuleRecipeStep newStep) 
         {
-            ThermalRecipeStep newThermStep = (ThermalRecipeStep)((ThermalRecipeStep)newStep).Copy();
+            ThermalRecipeStep newThermStep = (ThermalRecipeStep)newStep.Copy();
             this.RecipeStep.Add(newThermStep);
             _NumOfSteps++;
         }
         public override Int32 GetRecipeTime_Tenths()
         {
-            Int32 tenths;
-            tenths = 0;
-            for (int i = 0; i < _NumOfSteps; i++) tenths += ((ThermalRecipeStep)this.RecipeStep[i]).Time;
+            Int32 tenths = 0;
+            for (int i = 0; i < _NumOfSteps; i++) tenths += this.RecipeStep[i].Time;
             return tenths;
         }
         public override Int32 GetTransferTime_Tenths()
@@ -169,9 +168,8 @@ namespace NORLANIA
         }
         public override ModuleRecipe Copy()
         {
-            ThermalRecipe newRecipe;
-            newRecipe = new ThermalRecipe();
-            for (int i = 0; i < _NumOfSteps; i++) newRecipe.AddStep((ThermalRecipeStep)this.GetRecipeStep(i));
+            ThermalRecipe newRecipe = new ThermalRecipe();
+            for (int i = 0; i < _NumOfSteps; i++) newRecipe.AddStep(this.GetRecipeStep(i));
             return newRecipe;
         }
         public override void LoadRecipe(ModuleRecipe recipe)
