@@ -39,8 +39,6 @@ namespace NORLANIA
 
         private void UpdateConfiguration(object sender, ConfigEventArgs e)
         {
-            ConfigurationType type = e.ConfigType;
-
             UpdateGroupBoxes();
         }
 
